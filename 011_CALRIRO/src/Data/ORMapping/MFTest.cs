@@ -1,0 +1,9 @@
+namespace CALRIRO.Data.ORMapping
+{
+    public class MFTest
+    {
+        public MFTest()
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using DevExpress.XtraEditors.DXErrorProvider;
+using CALRIRO.UI.Interface;
+using System.ComponentModel;
+
+namespace CALRIRO.UI.WinForm.Controls
+{
+    [ToolboxItem(true)]
+    public class MFWinDXErrorProvider : DXErrorProvider, IMFDXErrorProviderBase
+    {
+        public MFWinDXErrorProvider()
+        {
+
+        }
+    }
+}

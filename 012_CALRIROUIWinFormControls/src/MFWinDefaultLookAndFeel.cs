@@ -1,0 +1,14 @@
+using System.ComponentModel;
+using DevExpress.LookAndFeel;
+
+namespace CALRIRO.UI.WinForm.Controls
+{
+    /// <summary>
+    /// Adds no members and, unlike the control wrappers, implements no IMFControlBase.
+    /// </summary>
+    [ToolboxItem(true)]
+    public class MFWinDefaultLookAndFeel : DefaultLookAndFeel
+    {
+
+    }
+}

@@ -1,0 +1,133 @@
+using System;
+using CALRIRO.UI.Interface;
+
+namespace CALRIRO.UI.WinForm.Controls
+{
+	/// <summary>
+	/// Summary description for MFWinLabelControl.
+	/// </summary>
+	[System.ComponentModel.ToolboxItem(true)]
+	public class MFWinLabelControl:DevExpress.XtraEditors.LabelControl,IMFButtonBase
+	{
+		#region IMFButtonBase 成员
+		/// <summary>
+		/// The label's Click is routed through IMFButtonBase so labels can be handled like buttons.
+		/// Subscribers land in the control's own Click list.
+		/// </summary>
+		event EventHandler IMFButtonBase.Click
+		{
+			add {base.Click+=value;}
+			remove{base.Click-=value;}
+		}
+		#endregion
+
+		#region IMFControlBase 成员
+
+		/// <value>The name.</value>
+		string IMFControlBase.Name
+		{
+			// The base. calls read and write the inherited members directly, so no override in
+			// this class sits between the interface and the control.
+			get
+			{
+				return base.Name;
+			}
+			set
+			{
+				base.Name = value;
+			}
+		}
+
+		/// <value>The height.</value>
+		int IMFControlBase.Height
+		{
+			get
+			{
+				return base.Height;
+			}
+			set
+			{
+				base.Height = value;
+			}
+		}
+
+		/// <value>The width.</value>
+		int IMFControlBase.Width
+		{
+			get
+			{
+				return base.Width;
+			}
+			set
+			{
+				base.Width = value;
+			}
+		}
+
+		/// <value>The left.</value>
+		int IMFControlBase.Left
+		{
+			get
+			{
+				return base.Left;
+			}
+			set
+			{
+				base.Left = value;
+			}
+		}
+
+		/// <value>The top.</value>
+		int IMFControlBase.Top
+		{
+			get
+			{
+				return base.Top;
+			}
+			set
+			{
+				base.Top = value;
+			}
+		}
+
+		/// <value>true if visible; otherwise, false.</value>
+		bool IMFControlBase.Visible
+		{
+			get
+			{
+				return base.Visible;
+			}
+			set
+			{
+				base.Visible = value;
+			}
+		}
+
+		/// <value>true if enabled; otherwise, false.</value>
+		bool IMFControlBase.Enabled
+		{
+			get
+			{
+				return base.Enabled;
+			}
+			set
+			{
+				base.Enabled = value;
+			}
+		}
+
+		/// <value>The index of the tab.</value>
+		int IMFControlBase.TabIndex
+		{
+			get
+			{
+				return base.TabIndex;
+			}
+			set
+			{
+				base.TabIndex = value;
+			}
+		}
+		#endregion
+	}
+}

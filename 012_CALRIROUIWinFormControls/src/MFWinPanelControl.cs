@@ -1,0 +1,142 @@
+using System;
+using System.ComponentModel;
+using DevExpress.XtraEditors;
+using CALRIRO.UI.Interface;
+
+namespace CALRIRO.UI.WinForm.Controls
+{
+    /// <summary>
+    /// Exposes the panel through IMFControlBase. The explicit IMFButtonBase members compile here
+    /// only because IMFControlBase inherits that interface.
+    /// </summary>
+    [ToolboxItem(true)]
+    public class MFWinPanelControl : PanelControl, IMFControlBase
+    {
+        #region IMFButtonBase 成员
+
+        /// <summary>
+        /// A handler added twice runs twice per click and needs two removals.
+        /// </summary>
+        void IMFButtonBase.add_Click(EventHandler u)
+        {
+            this.Click += u;
+        }
+
+        /// <summary>
+        /// Removing a handler that was never added leaves Click unchanged.
+        /// </summary>
+        void IMFButtonBase.remove_Click(EventHandler u)
+        {
+            this.Click -= u;
+        }
+
+        #endregion
+
+        #region IMFControlBase 成员
+
+        /// <summary>
+        /// Explicit members bind this.Name and the like to the inherited control properties, so
+        /// nothing recurses.
+        /// </summary>
+        string IMFControlBase.Name
+        {
+            get
+            {
+                return this.Name;
+            }
+            set
+            {
+                this.Name = value;
+            }
+        }
+
+        int IMFControlBase.Height
+        {
+            get
+            {
+                return this.Height;
+            }
+            set
+            {
+                this.Height = value;
+            }
+        }
+
+        int IMFControlBase.Width
+        {
+            get
+            {
+                return this.Width;
+            }
+            set
+            {
+                this.Width = value;
+            }
+        }
+
+        int IMFControlBase.Left
+        {
+            get
+            {
+                return this.Left;
+            }
+            set
+            {
+                this.Left = value;
+            }
+        }
+
+        int IMFControlBase.Top
+        {
+            get
+            {
+                return this.Top;
+            }
+            set
+            {
+                this.Top = value;
+            }
+        }
+
+        bool IMFControlBase.Visible
+        {
+            get
+            {
+                return this.Visible;
+            }
+            set
+            {
+                this.Visible = value;
+            }
+        }
+
+        bool IMFControlBase.Enabled
+        {
+            get
+            {
+                return this.Enabled;
+            }
+            set
+            {
+                this.Enabled = value;
+            }
+        }
+
+        /// <summary>
+        /// A negative value makes the setter throw ArgumentOutOfRangeException.
+        /// </summary>
+        int IMFControlBase.TabIndex
+        {
+            get
+            {
+                return this.TabIndex;
+            }
+            set
+            {
+                this.TabIndex = value;
+            }
+        }
+
+        #endregion
+    }
+}

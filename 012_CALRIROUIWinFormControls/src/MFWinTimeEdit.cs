@@ -1,0 +1,133 @@
+using System;
+using CALRIRO.UI.Interface;
+
+namespace CALRIRO.UI.WinForm.Controls
+{
+	/// <summary>
+	/// Summary description for MFWinTimeEdit.
+	/// </summary>
+	[System.ComponentModel.ToolboxItem(true)]
+	public class MFWinTimeEdit:DevExpress.XtraEditors.TimeEdit,IMFButtonBase
+	{
+		#region IMFButtonBase 成员
+		/// <summary>
+		/// Time editor behind IMFButtonBase. Click subscriptions made through the interface go
+		/// straight into the inherited event, with no wrapper delegate in between.
+		/// </summary>
+		event EventHandler IMFButtonBase.Click
+		{
+			add {base.Click+=value;}
+			remove{base.Click-=value;}
+		}
+		#endregion
+
+		#region IMFControlBase 成员
+
+		/// <value>The name.</value>
+		string IMFControlBase.Name
+		{
+			// TabIndex orders this control only among siblings that share its parent. Equal values
+			// are not rejected here.
+			get
+			{
+				return base.Name;
+			}
+			set
+			{
+				base.Name = value;
+			}
+		}
+
+		/// <value>The height.</value>
+		int IMFControlBase.Height
+		{
+			get
+			{
+				return base.Height;
+			}
+			set
+			{
+				base.Height = value;
+			}
+		}
+
+		/// <value>The width.</value>
+		int IMFControlBase.Width
+		{
+			get
+			{
+				return base.Width;
+			}
+			set
+			{
+				base.Width = value;
+			}
+		}
+
+		/// <value>The left.</value>
+		int IMFControlBase.Left
+		{
+			get
+			{
+				return base.Left;
+			}
+			set
+			{
+				base.Left = value;
+			}
+		}
+
+		/// <value>The top.</value>
+		int IMFControlBase.Top
+		{
+			get
+			{
+				return base.Top;
+			}
+			set
+			{
+				base.Top = value;
+			}
+		}
+
+		/// <value>true if visible; otherwise, false.</value>
+		bool IMFControlBase.Visible
+		{
+			get
+			{
+				return base.Visible;
+			}
+			set
+			{
+				base.Visible = value;
+			}
+		}
+
+		/// <value>true if enabled; otherwise, false.</value>
+		bool IMFControlBase.Enabled
+		{
+			get
+			{
+				return base.Enabled;
+			}
+			set
+			{
+				base.Enabled = value;
+			}
+		}
+
+		/// <value>The index of the tab.</value>
+		int IMFControlBase.TabIndex
+		{
+			get
+			{
+				return base.TabIndex;
+			}
+			set
+			{
+				base.TabIndex = value;
+			}
+		}
+		#endregion
+	}
+}
