@@ -99,6 +99,7 @@ namespace CALRIRO.Data.Manager
         {
             Init(sProvideName);
             FDataSupply = CreateDataSupply();
+            FDataSupply.ConnectionString = FConnectString;
         }
 
         public MFDataManager()
@@ -151,6 +152,7 @@ namespace CALRIRO.Data.Manager
                 else
                 {
                     Result = (IDataSupply)defObject;
+                    Result.InfoMessage += new MFDBInfoMessageEventHandler(DataSupply_InfoMessage);
                 }
             }
             catch (Exception Ex)
@@ -225,6 +227,12 @@ namespace CALRIRO.Data.Manager
         }
 
         public event CALRIRO.Data.SupplyInterface.MFDBInfoMessageEventHandler InfoMessage;
+
+        private void DataSupply_InfoMessage(object sender, MFDBInfoMessageEventArgs e)
+        {
+            if (InfoMessage != null)
+                InfoMessage(sender, e);
+        }
 
         #endregion//
 

@@ -458,13 +458,13 @@ namespace CALRIRO.Data.MySQL
             MFCommand.OriginalKey = OriginalKey;
 
             MySqlCommand MySqlCommandUpdate = new MySqlCommand(MFCommand.GetUpdateSQL(), MySqlConnection);
-            CreateParameter(dataTable, MySqlCommandUpdate, MFParamCreateType.pctUpdate);
+            CreateParameter(dataTable, MySqlCommandUpdate, MFParamCreateType.All);
 
             MySqlCommand MySqlCommandInsert = new MySqlCommand(MFCommand.GetInsertSQL(), MySqlConnection);
-            CreateParameter(dataTable, MySqlCommandInsert, MFParamCreateType.pctInsert);
+            CreateParameter(dataTable, MySqlCommandInsert, MFParamCreateType.Field);
 
             MySqlCommand MySqlCommandDelete = new MySqlCommand(MFCommand.GetDeleteSQL(), MySqlConnection);
-            CreateParameter(dataTable, MySqlCommandDelete, MFParamCreateType.pctDelete);
+            CreateParameter(dataTable, MySqlCommandDelete, MFParamCreateType.Where);
 
             foreach (DataRow dataRow in dataTable.Rows)
             {

@@ -449,7 +449,7 @@ namespace CALRIRO.Data.Oracle
         // 建立参数
         private void CreateParameter(DataTable dataTable, OracleCommand OracleCommand, MFParamCreateType createType)
         {
-            if (createType == MFParamCreateType.All || createType == MFParamCreateType.ParentData)
+            if (createType == MFParamCreateType.All || createType == MFParamCreateType.Field)
             {
                 foreach (DataColumn dataColumn in dataTable.Columns)
                 {
@@ -457,7 +457,7 @@ namespace CALRIRO.Data.Oracle
                 }
             }
 
-            if (createType == MFParamCreateType.All || createType == MFParamCreateType.Original)
+            if (createType == MFParamCreateType.All || createType == MFParamCreateType.Where)
             {
                 foreach (DataColumn dataColumn in dataTable.PrimaryKey)
                 {
@@ -484,12 +484,12 @@ namespace CALRIRO.Data.Oracle
             // 创建插入用 Command 
             OracleCommand insertCommand = new OracleCommand(commandBuilder.GetInsertSQL(), DbConnection);
             // 增加参数
-            CreateParameter(dataTable, insertCommand, MFParamCreateType.ParentData);
+            CreateParameter(dataTable, insertCommand, MFParamCreateType.Field);
 
             // 创建删除用 Command 
             OracleCommand deleteCommand = new OracleCommand(commandBuilder.GetDeleteSQL(), DbConnection);
             // 增加参数
-            CreateParameter(dataTable, deleteCommand, MFParamCreateType.Original);
+            CreateParameter(dataTable, deleteCommand, MFParamCreateType.Where);
 
             // 遍历数据集，逐条执行
             foreach (DataRow dataRow in dataTable.Rows)

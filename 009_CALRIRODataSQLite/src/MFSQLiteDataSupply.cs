@@ -313,11 +313,11 @@ namespace CALRIRO.Data.SQLite
             cmdBuilder.ParameterKey = ParameterKey;
             cmdBuilder.OriginalKey = OriginalKey;
             SQLiteCommand updateCommand = new SQLiteCommand(cmdBuilder.GetUpdateSQL(), dbConnection);
-            this.CreateParameter(dataTable, updateCommand, MFParamCreateType.MFUpdate);
+            this.CreateParameter(dataTable, updateCommand, MFParamCreateType.All);
             SQLiteCommand insertCommand = new SQLiteCommand(cmdBuilder.GetInsertSQL(), dbConnection);
-            this.CreateParameter(dataTable, insertCommand, MFParamCreateType.MFInsert);
+            this.CreateParameter(dataTable, insertCommand, MFParamCreateType.Field);
             SQLiteCommand deleteCommand = new SQLiteCommand(cmdBuilder.GetDeleteSQL(), dbConnection);
-            this.CreateParameter(dataTable, deleteCommand, MFParamCreateType.MFDelete);
+            this.CreateParameter(dataTable, deleteCommand, MFParamCreateType.Where);
             foreach (DataRow dr in dataTable.Rows)
             {
                 if ((dr.RowState == DataRowState.Unchanged) || (dr.RowState == DataRowState.Detached))

@@ -1,4 +1,4 @@
-namespace Test
+namespace CALRIRO.Core
 {
     using System;
     using System.Windows.Forms;
@@ -58,9 +58,9 @@ namespace Test
         /// <returns>通过相应处理后的路径</returns>
         public static string GetRealPath(string sPath)
         {
-            // A colon anywhere counts as an absolute path, so "D:\x.txt" comes back untouched. A
-            // null sPath throws.
-            if (!sPath.Contains(":"))
+            // A colon anywhere, or a rooted path such as "/srv/x.txt", counts as an absolute path,
+            // so "D:\x.txt" comes back untouched. A null sPath throws.
+            if (!sPath.Contains(":") && !System.IO.Path.IsPathRooted(sPath))
             {
                 // When RelativeSearchPath is set, it takes precedence over BaseDirectory.
                 if (AppDomain.CurrentDomain.RelativeSearchPath == null)

@@ -1,0 +1,15 @@
+#!/usr/bin/env bash
+# Builds everything, starts the services the tests use, runs every test project under Mono
+# and ends with one line "N passed, N failed" summed from the runners' own counts.
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build Backend.slnx -v q -nologo || { echo "0 passed, 1 failed"; exit 1; }
+log=$(mktemp)
+dotnet test Backend.slnx --no-build 2>&1 | tee "$log"
+passed=$(grep -oE 'Passed: +[0-9]+' "$log" | awk '{s+=$2} END {print s+0}')
+failed=$(grep -oE 'Failed: +[0-9]+' "$log" | awk '{s+=$2} END {print s+0}')
+projects=$(grep -c 'Tests.csproj' Backend.slnx)
+summaries=$(grep -cE '^(Passed|Failed)! ' "$log")
+[ "$summaries" -lt "$projects" ] && failed=$((failed + projects - summaries))
+echo "$passed passed, $failed failed"
+[ "$failed" -eq 0 ]
