@@ -5,10 +5,12 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build Backend.slnx -v q -nologo || { echo "0 passed, 1 failed"; exit 1; }
 log=$(mktemp)
-dotnet test Backend.slnx --no-build 2>&1 | tee "$log"
+for project in tests/*/*.Tests.csproj; do
+  dotnet test "$project" --no-build 2>&1 | tee -a "$log"
+done
 passed=$(grep -oE 'Passed: +[0-9]+' "$log" | awk '{s+=$2} END {print s+0}')
 failed=$(grep -oE 'Failed: +[0-9]+' "$log" | awk '{s+=$2} END {print s+0}')
-projects=$(grep -c 'Tests.csproj' Backend.slnx)
+projects=$(ls tests/*/*.Tests.csproj | wc -l)
 summaries=$(grep -cE '^(Passed|Failed)! ' "$log")
 [ "$summaries" -lt "$projects" ] && failed=$((failed + projects - summaries))
 echo "$passed passed, $failed failed"
