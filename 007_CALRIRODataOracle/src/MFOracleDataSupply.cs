@@ -122,6 +122,7 @@ namespace CALRIRO.Data.Oracle
         {
             // 获取一个新的 IDbConnection
             OracleConnection DbConnection = new OracleConnection(connectionString);
+            DbConnection.InfoMessage += OracleInfoMessageEventHandler;
             // 检查是否需要打开
             if (open && DbConnection.State != ConnectionState.Open)
                 DbConnection.Open();
@@ -137,7 +138,7 @@ namespace CALRIRO.Data.Oracle
         {
             // 检查当前Connection是否存在
             if (FIDbConnection == null)
-                FIDbConnection = new OracleConnection(this.ConnectionString);
+                FIDbConnection = GetNewConnection(this.ConnectionString, false);
             // 检查当前Connection是否开启
             if (open)
                 this.CheckedOpen();
@@ -473,7 +474,7 @@ namespace CALRIRO.Data.Oracle
             if (dataTable.PrimaryKey.Length == 0)
                 dataTable.PrimaryKey = new DataColumn[1] { dataTable.Columns[0] };
             MFCommandBuilder commandBuilder = new MFCommandBuilder(dataTable);
-            commandBuilder.OriginalKey = OriginalKey;
+            commandBuilder.OriginalKey = OriginalKey.Substring(ParameterKey.Length); // OriginalKey 已含 ParameterKey
             commandBuilder.ParameterKey = ParameterKey;
 
             // 创建更新用 Command 
