@@ -4,13 +4,13 @@ using CALRIRO.UI.Interface;
 namespace CALRIRO.UI.WinForm.Controls
 {
     /// <summary>
-    /// Wraps the DevExpress simple button so form code can drive it through IMFButtonBase alone.
+    /// Wraps the DevExpress simple button so form code can drive it through IMFControlBase alone.
     /// Every member is an explicit interface implementation: it is reachable only through an
     /// interface reference, and it passes the value straight to the inherited control with no
     /// checks of its own.
     /// </summary>
     [System.ComponentModel.ToolboxItem(true)]
-    public class MFWinButton : DevExpress.XtraEditors.SimpleButton, IMFButtonBase
+    public class MFWinButton : DevExpress.XtraEditors.SimpleButton, IMFButtonBase, IMFControlBase
     {
         #region IMFButtonBase Members
         /// <summary>

@@ -9,7 +9,7 @@ namespace CALRIRO.UI.WinForm.Controls
 	/// Both paths reach the same control state.
 	/// </summary>
 	[System.ComponentModel.ToolboxItem(true)]
-	public class MFWinButtonEdit:DevExpress.XtraEditors.ButtonEdit,IMFButtonBase
+	public class MFWinButtonEdit:DevExpress.XtraEditors.ButtonEdit,IMFButtonBase,IMFControlBase
 	{
 
 		#region IMFButtonBase 成员

@@ -9,7 +9,7 @@ namespace CALRIRO.UI.WinForm.Controls
 	/// this class.
 	/// </summary>
 	[System.ComponentModel.ToolboxItem(true)]
-	public class MFWinCalcEdit:DevExpress.XtraEditors.CalcEdit,IMFButtonBase
+	public class MFWinCalcEdit:DevExpress.XtraEditors.CalcEdit,IMFButtonBase,IMFControlBase
 	{
 
 		#region IMFButtonBase 成员

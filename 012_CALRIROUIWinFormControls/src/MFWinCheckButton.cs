@@ -5,11 +5,10 @@ namespace CALRIRO.UI.WinForm.Controls
 {
     /// <summary>
     /// This is a check button behind IMFButtonBase, and ToolboxItem(true) lists it in the designer
-    /// toolbox. The IMFControlBase members are implemented here without naming that interface on
-    /// the class, so IMFButtonBase must inherit IMFControlBase.
+    /// toolbox.
     /// </summary>
     [System.ComponentModel.ToolboxItem(true)]
-    public class MFWinCheckButton : DevExpress.XtraEditors.CheckButton, IMFButtonBase
+    public class MFWinCheckButton : DevExpress.XtraEditors.CheckButton, IMFButtonBase, IMFControlBase
     {
         #region IMFButtonBase Members
         /// <summary>

@@ -6,7 +6,7 @@ namespace CALRIRO.UI.WinForm.Controls
 	/// Summary description for MFWinCheckEdit.
 	/// </summary>
 	[System.ComponentModel.ToolboxItem(true)]
-	public class MFWinCheckEdit:DevExpress.XtraEditors.CheckEdit,IMFButtonBase
+	public class MFWinCheckEdit:DevExpress.XtraEditors.CheckEdit,IMFButtonBase,IMFControlBase
 	{
 
 		#region IMFButtonBase 成员

@@ -8,7 +8,7 @@ namespace CALRIRO.UI.WinForm.Controls
 	/// Summary description for MFWinComboBoxEdit.
 	/// </summary>
 	[System.ComponentModel.ToolboxItem(true)]
-	public class MFWinComboBoxEdit : DevExpress.XtraEditors.ComboBoxEdit,IMFButtonBase
+	public class MFWinComboBoxEdit : DevExpress.XtraEditors.ComboBoxEdit,IMFButtonBase,IMFControlBase
 	{
 		#region IMFButtonBase 成员
 		/// <summary>

@@ -7,7 +7,7 @@ namespace CALRIRO.UI.WinForm.Controls
 	/// Summary description for MFWinDateEdit.
 	/// </summary>
 	[System.ComponentModel.ToolboxItem(true)]
-	public class MFWinDateEdit:DevExpress.XtraEditors.DateEdit,IMFButtonBase
+	public class MFWinDateEdit:DevExpress.XtraEditors.DateEdit,IMFButtonBase,IMFControlBase
 	{
 		#region IMFButtonBase 成员
 		/// <summary>

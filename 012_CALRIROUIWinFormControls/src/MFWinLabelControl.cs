@@ -7,7 +7,7 @@ namespace CALRIRO.UI.WinForm.Controls
 	/// Summary description for MFWinLabelControl.
 	/// </summary>
 	[System.ComponentModel.ToolboxItem(true)]
-	public class MFWinLabelControl:DevExpress.XtraEditors.LabelControl,IMFButtonBase
+	public class MFWinLabelControl:DevExpress.XtraEditors.LabelControl,IMFButtonBase,IMFControlBase
 	{
 		#region IMFButtonBase 成员
 		/// <summary>

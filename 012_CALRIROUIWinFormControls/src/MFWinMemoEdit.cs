@@ -7,7 +7,7 @@ namespace CALRIRO.UI.WinForm.Controls
 	/// Summary description for MFWinMemoEdit.
 	/// </summary>
 	[System.ComponentModel.ToolboxItem(true)]
-	public class MFWinMemoEdit:DevExpress.XtraEditors.MemoEdit,IMFButtonBase
+	public class MFWinMemoEdit:DevExpress.XtraEditors.MemoEdit,IMFButtonBase,IMFControlBase
 	{
 		#region IMFButtonBase 成员
 		/// <summary>

@@ -7,7 +7,7 @@ namespace CALRIRO.UI.WinForm.Controls
 	/// Summary description for MFWinMemoExEdit.
 	/// </summary>
 	[System.ComponentModel.ToolboxItem(true)]
-	public class MFWinMemoExEdit:DevExpress.XtraEditors.MemoExEdit,IMFButtonBase
+	public class MFWinMemoExEdit:DevExpress.XtraEditors.MemoExEdit,IMFButtonBase,IMFControlBase
 	{
 		#region IMFButtonBase 成员
 		/// <summary>

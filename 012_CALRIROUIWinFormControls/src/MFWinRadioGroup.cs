@@ -7,7 +7,7 @@ namespace CALRIRO.UI.WinForm.Controls
 	/// Summary description for MFWinRadioGroup.
 	/// </summary>
 	[System.ComponentModel.ToolboxItem(true)]
-	public class MFWinRadioGroup : DevExpress.XtraEditors.RadioGroup,IMFButtonBase
+	public class MFWinRadioGroup : DevExpress.XtraEditors.RadioGroup,IMFButtonBase,IMFControlBase
 	{
 		#region IMFButtonBase 成员
 		/// <summary>

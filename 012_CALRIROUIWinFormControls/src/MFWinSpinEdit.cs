@@ -7,7 +7,7 @@ namespace CALRIRO.UI.WinForm.Controls
 	/// Summary description for MFWinSpinEdit.
 	/// </summary>
 	[System.ComponentModel.ToolboxItem(true)]
-	public class MFWinSpinEdit:DevExpress.XtraEditors.SpinEdit,IMFButtonBase
+	public class MFWinSpinEdit:DevExpress.XtraEditors.SpinEdit,IMFButtonBase,IMFControlBase
 	{
 		#region IMFButtonBase 成员
 		/// <summary>

@@ -17,17 +17,11 @@ namespace CALRIRO.UI.WinForm.Controls
         /// <summary>
         /// A handler added twice runs twice per click and needs two removals.
         /// </summary>
-        void IMFButtonBase.add_Click(EventHandler u)
+        event EventHandler IMFButtonBase.Click
         {
-            this.Click += u;
-        }
-
-        /// <summary>
-        /// Removing a handler that was never added leaves Click unchanged.
-        /// </summary>
-        void IMFButtonBase.remove_Click(EventHandler u)
-        {
-            this.Click -= u;
+            add { this.Click += value; }
+            // Removing a handler that was never added leaves Click unchanged.
+            remove { this.Click -= value; }
         }
 
         #endregion

@@ -8,7 +8,7 @@ namespace CALRIRO.UI.WinForm.Controls
 	/// Summary description for MFWinTextEdit.
 	/// </summary>
 	[System.ComponentModel.ToolboxItem(true)]
-	public class MFWinTextEdit : DevExpress.XtraEditors.TextEdit,IMFButtonBase
+	public class MFWinTextEdit : DevExpress.XtraEditors.TextEdit,IMFButtonBase,IMFControlBase
 	{
 		#region IMFButtonBase 成员
 		/// <summary>

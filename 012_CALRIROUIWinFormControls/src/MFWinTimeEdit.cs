@@ -7,7 +7,7 @@ namespace CALRIRO.UI.WinForm.Controls
 	/// Summary description for MFWinTimeEdit.
 	/// </summary>
 	[System.ComponentModel.ToolboxItem(true)]
-	public class MFWinTimeEdit:DevExpress.XtraEditors.TimeEdit,IMFButtonBase
+	public class MFWinTimeEdit:DevExpress.XtraEditors.TimeEdit,IMFButtonBase,IMFControlBase
 	{
 		#region IMFButtonBase 成员
 		/// <summary>

@@ -7,7 +7,7 @@ namespace CALRIRO.UI.WinForm.Controls
 	/// Summary description for MFWinTrackBarControl.
 	/// </summary>
 	[System.ComponentModel.ToolboxItem(true)]
-	public class MFWinTrackBarControl : DevExpress.XtraEditors.TrackBarControl,IMFButtonBase
+	public class MFWinTrackBarControl : DevExpress.XtraEditors.TrackBarControl,IMFButtonBase,IMFControlBase
 	{
 		#region IMFButtonBase 成员
 		/// <summary>

@@ -1,0 +1,6 @@
+namespace CALRIRO.UI.Interface
+{
+    public interface IMFAlertControlBase
+    {
+    }
+}
