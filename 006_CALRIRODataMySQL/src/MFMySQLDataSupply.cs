@@ -26,6 +26,15 @@ namespace CALRIRO.Data.MySQL
         private object currentLock = new object();
 
         #region 构造函数{Constructors}
+        static MFMySQLDataSupply()
+        {
+            // MariaDB names the utf8 of its metadata (SHOW WARNINGS, procedure parameters) utf8mb3,
+            // a name MySql.Data 6.9 does not know: map it to the same character set as utf8.
+            System.Collections.IDictionary mapping = (System.Collections.IDictionary)typeof(MySqlConnection).Assembly
+                .GetType("MySql.Data.MySqlClient.CharSetMap").GetField("mapping", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            if (!mapping.Contains("utf8mb3")) mapping["utf8mb3"] = mapping["utf8"];
+        }
+
         public MFMySQLDataSupply()
         {
             DefaultConnectionTimeOut = 30;
@@ -118,7 +127,8 @@ namespace CALRIRO.Data.MySQL
         public IDbConnection GetNewConnection(string connectionString, bool open)
         {
 
-            IDbConnection MySqlConnection = new MySqlConnection(connectionString);
+            MySqlConnection MySqlConnection = new MySqlConnection(connectionString);
+            MySqlConnection.InfoMessage += new MySqlInfoMessageEventHandler(MySqlInfoMessageEventHandler);
             if ((open == true) && (MySqlConnection.State != ConnectionState.Open))
                 MySqlConnection.Open();
             return MySqlConnection;
@@ -133,7 +143,11 @@ namespace CALRIRO.Data.MySQL
         public IDbConnection GetConnection(bool open)
         {
             if (this.FIDbConnection == null)
-                this.FIDbConnection = new MySqlConnection(ConnectionString);
+            {
+                MySqlConnection MySqlConnection = new MySqlConnection(ConnectionString);
+                MySqlConnection.InfoMessage += new MySqlInfoMessageEventHandler(MySqlInfoMessageEventHandler);
+                this.FIDbConnection = MySqlConnection;
+            }
             if (open) CheckedOpen();
             return FIDbConnection;
 
@@ -361,6 +375,7 @@ namespace CALRIRO.Data.MySQL
         {
             MySqlDataAdapter mySqlDataAdapter = new MySqlDataAdapter();
             mySqlDataAdapter.SelectCommand = (MySqlCommand)GetCommand(sql, true, dataParameters, commandTimeOut);
+            mySqlDataAdapter.SelectCommand.CommandType = commandType;
             return mySqlDataAdapter;
         }
         #endregion
@@ -593,7 +608,6 @@ namespace CALRIRO.Data.MySQL
                     MFDBError dbError = new MFDBError();
                     dbError.Number = dr.Code;
                     dbError.Message = dr.Message;
-                    dbError.Message = dr.Level;
                     infoMsg.DBErrors.Add(dbError);
                 }
                 InfoMessage(sender, infoMsg);
