@@ -67,14 +67,18 @@ namespace OBTARIX.Data.Manager
         /// <returns></returns>
         public static IDataSupply CreateDataSupply()
         {
-            // Assembly.LoadFile needs an absolute path. When RelativeSearchPath is null, basePath
-            // is only a backslash and the load path is not absolute.
-            string basePath = AppDomain.CurrentDomain.RelativeSearchPath + "\\";
+            // Assembly.LoadFile needs an absolute path: a relative SupplyDllPath is joined to
+            // RelativeSearchPath (bin under ASP.NET) or else to the application's BaseDirectory.
+            string basePath = String.IsNullOrEmpty(AppDomain.CurrentDomain.RelativeSearchPath)
+                ? AppDomain.CurrentDomain.BaseDirectory : AppDomain.CurrentDomain.RelativeSearchPath;
+            if (!basePath.EndsWith("\\")) basePath = basePath + "\\";
+            SupplyDllRealPath = SupplyDllRelativePath.Contains(":") || System.IO.Path.IsPathRooted(SupplyDllRelativePath)
+                ? SupplyDllRelativePath : basePath + SupplyDllRelativePath;
             // Each call loads the file path and creates a new plug-in instance, so every
             // DataManager holds its own. Assembly.CreateInstance returns null when SupplyClass is
             // not found in the file, and the cast lets that null through, so the failure shows
             // later as a NullReferenceException on the first forwarded call.
-            IDataSupply Result = (IDataSupply)Assembly.LoadFile(basePath + SupplyDllRelativePath).CreateInstance(SupplyClass);
+            IDataSupply Result = (IDataSupply)Assembly.LoadFile(SupplyDllRealPath).CreateInstance(SupplyClass);
             return Result;
         }
         /// <summary>
@@ -288,7 +292,7 @@ namespace OBTARIX.Data.Manager
 
         public IDataParameter GetParameter(string parameterName, DbType dbType, int size)
         {
-            return DataSupply.GetParameter();
+            return DataSupply.GetParameter(parameterName, dbType, size);
         }
 
         #endregion
