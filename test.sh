@@ -5,6 +5,8 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build Backend.slnx -v q -nologo || { echo "0 passed, 1 failed"; exit 1; }
 bash scripts/start-mariadb.sh || { echo "0 passed, 1 failed"; exit 1; }
+bash scripts/start-web.sh || { echo "0 passed, 1 failed"; exit 1; }
+bash scripts/start-wcf.sh || { echo "0 passed, 1 failed"; exit 1; }
 # Windows Forms needs an X display: reuse a live Xvfb on :99, else clear its stale lock and start one.
 [ -n "$DISPLAY" ] || { [ "$(cat /proc/$(tr -d ' ' 2>/dev/null </tmp/.X99-lock)/comm 2>/dev/null)" = Xvfb ] || { rm -f /tmp/.X99-lock /tmp/.X11-unix/X99; Xvfb :99 -nolisten tcp >/dev/null 2>&1 & sleep 2; }; export DISPLAY=:99; }
 log=$(mktemp)
