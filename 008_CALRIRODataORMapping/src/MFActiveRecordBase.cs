@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Text;
 using CALRIRO.Data.SupplyInterface;
 
 namespace CALRIRO.Data.ORMapping
@@ -194,5 +198,120 @@ namespace CALRIRO.Data.ORMapping
         /// 删除记录(该方法存在为服务于装载的实体类对象)
         /// </summary>
         void Delete();
+    }
+
+    /// <summary>
+    /// 活动记录基类: 静态查找方法按类的特性(MFTable/MFView)查询, 实例方法按State保存记录.
+    /// 条件中的 ? 依次换成参数传递.
+    /// </summary>
+    /// <typeparam name="T">实体类</typeparam>
+    public abstract class MFActiveRecordBase<T> : MFActiveRecordBaseX, IMFActiveRecordBase where T : MFActiveRecordBase<T>, new()
+    {
+        /// <summary>
+        /// 参数名前缀
+        /// </summary>
+        public const string ParameterKey = "@";
+
+        private MFORMappingState _State;
+        [MFNotField]
+        public MFORMappingState State
+        {
+            get { return _State; }
+            set { _State = value; }
+        }
+
+        public static T FindByPrimaryKey(params object[] args)
+        {
+            List<string> where = new List<string>();
+            foreach (string key in MFDataTransfer.GetPrimaryKeyFieldNames<T>())
+                where.Add(key + " = ?");
+            return FindOne(string.Join(" And ", where.ToArray()), args);
+        }
+
+        public static T FindOne(string where, params object[] args)
+        {
+            List<T> list = FindAll(where, null, args);
+            return list.Count > 0 ? list[0] : null;
+        }
+
+        public static List<T> FindAll()
+        {
+            return FindAll(null, null, null);
+        }
+
+        public static List<T> FindAll(string where, params object[] args)
+        {
+            return FindAll(where, null, args);
+        }
+
+        public static List<T> FindAllOrderBy(string orderBy)
+        {
+            return FindAll(null, orderBy, null);
+        }
+
+        public static List<T> FindAll(string where, string orderBy, object[] args)
+        {
+            MFDataClassSQLAttInfo info = MFDataTransfer.GetClassSQLInfo<T>();
+            string sql = string.IsNullOrEmpty(info.SQL) ? "Select * From " + info.TableViewName : info.SQL;
+            if (string.IsNullOrEmpty(where))
+                where = info.Where;
+            else if (!string.IsNullOrEmpty(info.Where))
+                where = "(" + info.Where + ") And (" + where + ")";
+            if (!string.IsNullOrEmpty(where))
+                sql += " Where " + where;
+            if (string.IsNullOrEmpty(orderBy))
+                orderBy = info.OrderBy;
+            if (!string.IsNullOrEmpty(orderBy))
+                sql += " Order By " + orderBy;
+
+            MFDataParameters parameters = new MFDataParameters();
+            StringBuilder text = new StringBuilder();
+            foreach (char c in sql)
+            {
+                if (c != '?')
+                {
+                    text.Append(c);
+                    continue;
+                }
+                MFDataParameter param = new MFDataParameter();
+                param.ParameterName = ParameterKey + "p" + parameters.Count;
+                param.Value = args[parameters.Count];
+                if (param.Value != null)
+                    param.DbType = MFDataTransfer.GetRealColumnType(param.Value.GetType());
+                parameters.Add(param);
+                text.Append(param.ParameterName);
+            }
+            MFDBResuleDataSetInfo resuleInfo = MFORMappingGlobe.DataAdapter.ExecuteSQLDataSet(text.ToString(), CommandType.Text, parameters, 30);
+            if (!resuleInfo.IsSuccess)
+                throw new Exception(resuleInfo.Message);
+            return MFDataTransfer.GetList<T>(resuleInfo.ResultDataSet.Tables[0]);
+        }
+
+        public void Insert()
+        {
+            Save(MFORMappingState.Added);
+        }
+
+        public void Update()
+        {
+            Save(MFORMappingState.Modified);
+        }
+
+        public void Delete()
+        {
+            Save(MFORMappingState.Deleted);
+            State = MFORMappingState.Detached;
+        }
+
+        /// <summary>
+        /// 以给定状态保存本记录
+        /// </summary>
+        private void Save(MFORMappingState state)
+        {
+            State = state;
+            DataSet dataSet = MFDataTransfer.GetDataSet<T>(new List<T> { (T)this });
+            MFORMappingGlobe.DataAdapter.SaveDataTable(dataSet.Tables[0]);
+            State = MFORMappingState.Unchanged;
+        }
     }
 }

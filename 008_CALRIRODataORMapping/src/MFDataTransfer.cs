@@ -378,7 +378,7 @@ namespace CALRIRO.Data.ORMapping
             return ht;
         }
 
-        private static DbType GetRealColumnType(Type type)
+        public static DbType GetRealColumnType(Type type)
         {
             if (type == typeof(Guid))
             {

@@ -235,6 +235,9 @@ namespace CALRIRO.Data.ORMapping
 
         private MFDataParameters ExChangeToParameters(MFWebServiceReference.MFDataParameter[] dataParameters)
         {
+            // A result without parameters (none sent, or a failed call) comes back without them.
+            if (dataParameters == null)
+                return null;
             MFDataParameters webDataPaams = new MFDataParameters();
             int i = 0;
             foreach (MFWebServiceReference.MFDataParameter webParam in dataParameters)
