@@ -141,9 +141,17 @@ namespace CALRIRO.ORMTest
 
         private void btnWCFUpdate_Click(object sender, EventArgs e)
         {
+            WCFServiceClient client = new WCFServiceClient();
 
-
-
+            DataSet dsMain = new DataSet();
+            {
+                DataTable dtTable = (DataTable)dgvMain.DataSource;
+                dtTable.DataSet.Tables.Remove(dtTable);
+                dtTable.TableName = "Test";
+                dsMain.Tables.Add(dtTable);
+            }
+            client.UpdataDataSet(dsMain);
+            dgvMain.DataSource = dsMain.Tables[0];
         }
         private void btnTest_Click(object sender, EventArgs e)
         {
@@ -291,7 +299,7 @@ namespace CALRIRO.ORMTest
                
             cmd.ExecuteNonQuery();
 
-            IDataParameter o = (IDataParameter)cmd.Parameters[0];
+            IDataParameter o = (IDataParameter)cmd.Parameters[1];
             MessageBox.Show(o.Value.ToString());
         }
 
@@ -337,7 +345,8 @@ namespace CALRIRO.ORMTest
 
         private void btnDMUpdateTable_Click(object sender, EventArgs e)
         {
-            
+            DataTable dtTable = (DataTable)dgvMain.DataSource;
+            dm.UpdateTable(dtTable, "Test");
         }
 
         private void btnDMClear_Click(object sender, EventArgs e)
