@@ -50,6 +50,8 @@ namespace WebHost
             : base(context.Request.Url.AbsolutePath.TrimStart('/'), context.Request.Url.Query.TrimStart('?'), TextWriter.Null)
         {
             this.context = context;
+            // Mono's client can hang reusing a kept-alive connection of this listener: close each one.
+            context.Response.KeepAlive = false;
         }
 
         public override string GetHttpVerbName() { return context.Request.HttpMethod; }

@@ -29,7 +29,13 @@ namespace CALRIRO.ORMTest.Tests
         const string Row1 = "90d9974c-f24a-4a10-80f0-8ec0fc861419", Row2 = "4a995c4f-1ca2-48f3-b81b-e84fa5bd8711",
             Row3 = "059AE094-136B-4F11-9A8E-126F06DF3C8B", User = "F0744DBD-AFBB-436F-87CD-6272C5FF8AAC";
 
-        static ORMTest Form() => new ORMTest();
+        // No message loop runs here: a Windows Forms context would hold Mono's service client
+        // callbacks that the blocked call waits for.
+        static ORMTest Form()
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            return new ORMTest();
+        }
 
         static void Click(ORMTest form, string handler) =>
             typeof(ORMTest).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
