@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using CALRIRO.Core;
 using CALRIRO.Data.Interface;
@@ -29,8 +30,7 @@ namespace CALRIRO.ORMTest.Tests
         const string Row1 = "90d9974c-f24a-4a10-80f0-8ec0fc861419", Row2 = "4a995c4f-1ca2-48f3-b81b-e84fa5bd8711",
             Row3 = "059AE094-136B-4F11-9A8E-126F06DF3C8B", User = "F0744DBD-AFBB-436F-87CD-6272C5FF8AAC";
 
-        // No message loop runs here: a Windows Forms context would hold Mono's service client
-        // callbacks that the blocked call waits for.
+        // As Program builds it: without a Windows Forms synchronization context.
         static ORMTest Form()
         {
             WindowsFormsSynchronizationContext.AutoInstall = false;
@@ -98,6 +98,39 @@ namespace CALRIRO.ORMTest.Tests
             finally
             {
                 MFORMappingGlobe.DataAdapter.ReLoadProvider("DefaultProvider");
+            }
+        }
+
+        [Fact]
+        public void ServiceButtonsFinishClickAfterClickInTheWindowProgramRuns()
+        {
+            // Program's own Main, with its message loop on a thread of its own; each click runs on that thread.
+            // Form() turns the Windows Forms context off for this process: back to a new process's default.
+            WindowsFormsSynchronizationContext.AutoInstall = true;
+            Thread loop = new Thread(() => typeof(ORMTest).Assembly.EntryPoint.Invoke(null, null));
+            loop.SetApartmentState(ApartmentState.STA);
+            loop.Start();
+            ORMTest form;
+            while ((form = Application.OpenForms.OfType<ORMTest>().FirstOrDefault()) == null || !form.IsHandleCreated)
+                Thread.Sleep(100);
+            try
+            {
+                form.Invoke((Action)(() =>
+                {
+                    Get<ComboBox>(form, "cboProvider").SelectedIndex = 2;
+                    Click(form, "btnLoad_Click");
+                }));
+                // A call that hangs ends in a TimeoutException after a minute.
+                for (int i = 0; i < 100; i++)
+                    foreach (string handler in new[] { "btnWebGetTable_Click", "btnWCFGet_Click", "BtnOrmGetTable_Click" })
+                        form.Invoke((Action)(() => Click(form, handler)));
+                Assert.IsType<List<xTest>>(form.Invoke((Func<object>)(() => Grid(form))));
+            }
+            finally
+            {
+                MFORMappingGlobe.DataAdapter.ReLoadProvider("DefaultProvider");
+                form.Invoke((Action)form.Close);
+                loop.Join();
             }
         }
 
