@@ -4,6 +4,10 @@ using System.Data.Common;
 using OBTARIX.Data.Manager;
 using Xunit;
 
+// Mono 6.8 now and then crashed the test host (a SIGSEGV inside the runtime) when the first tests
+// of both classes started at once, each loading the same assemblies.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace OBTARIX.Data.Tests
 {
     /// <summary>
