@@ -259,9 +259,9 @@ namespace CALRIRO.Data.MySQL
                 if (dbTransaction == null)
                 {
                     mySqlTransaction.Rollback();
+                    mySqlCommand.Connection.Close();
                 }
 
-                mySqlCommand.Connection.Close();
                 throw exception1;
 
             }
@@ -586,7 +586,8 @@ namespace CALRIRO.Data.MySQL
         /// <returns></returns>
         public IDbTransaction GetTransaction(IDbConnection Connection)
         {
-            CheckedOpen();
+            if (Connection.State != ConnectionState.Open)
+                Connection.Open();
             MySqlTransaction MySqlTransaction = (MySqlTransaction)Connection.BeginTransaction();
             return MySqlTransaction;
         }

@@ -282,8 +282,8 @@ namespace CALRIRO.Data.Oracle
                 if (dbTransaction == null)
                 {
                     myTrans.Rollback();
+                    dbCommand.Connection.Close();
                 }
-                dbCommand.Connection.Close();
                 throw e;
             }
             finally
@@ -604,7 +604,8 @@ namespace CALRIRO.Data.Oracle
 
         public IDbTransaction GetTransaction(IDbConnection Connection)
         {
-            this.CheckedOpen();
+            if (Connection.State != ConnectionState.Open)
+                Connection.Open();
             // 开始事务
             OracleTransaction transaction = (OracleTransaction)(Connection).BeginTransaction();
             // 返回事务

@@ -176,8 +176,8 @@ namespace CALRIRO.Data.SQLite
                 if (dbTransaction == null)
                 {
                     trans.Rollback();
+                    command.Connection.Close();
                 }
-                command.Connection.Close();
                 throw ex;
             }
             finally
@@ -405,7 +405,8 @@ namespace CALRIRO.Data.SQLite
         /// </summary>
         public IDbTransaction GetTransaction(IDbConnection Connection)
         {
-            this.CheckedOpen();
+            if (Connection.State != ConnectionState.Open)
+                Connection.Open();
             SQLiteTransaction result = (SQLiteTransaction)Connection.BeginTransaction();
             return result;
         }

@@ -85,6 +85,8 @@ namespace CALRIRO.Data.Manager.Tests
             trans.Rollback();
             trans = dm.GetTransaction(dm.Connection);
             dm.ExecuteSQL("delete from tTrans where Id = 2", CommandType.Text, trans);
+            // a failing statement leaves the caller's transaction open
+            Assert.ThrowsAny<Exception>(() => dm.ExecuteSQL("insert into tNoSuchTable values (1)", CommandType.Text, trans));
             trans.Commit();
             dm.Close();
             Assert.Equal("a;c;", Names(dm, "tTrans"));

@@ -83,6 +83,8 @@ namespace CALRIRO.Data.MySQL.Tests
             trans.Rollback();
             trans = dm.GetTransaction(dm.Connection);
             dm.ExecuteSQL("delete from tMyTrans where Id = 2", CommandType.Text, trans);
+            // a failing statement leaves the caller's transaction open
+            Assert.ThrowsAny<Exception>(() => dm.ExecuteSQL("insert into tNoSuchTable values (1)", CommandType.Text, trans));
             trans.Commit();
             dm.Close();
             Assert.Equal("a;c;", Names(dm, "tMyTrans"));

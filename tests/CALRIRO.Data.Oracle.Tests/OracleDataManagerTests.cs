@@ -77,9 +77,14 @@ namespace CALRIRO.Data.Oracle.Tests
             trans.Rollback();
             trans = dm.GetTransaction(dm.Connection);
             dm.ExecuteSQL("delete from oTrans where Id = 2", CommandType.Text, trans);
+            // a failing statement leaves the caller's transaction open
+            Assert.ThrowsAny<Exception>(() => dm.ExecuteSQL("insert into tNoSuchTable values (1)", CommandType.Text, trans));
             trans.Commit();
             dm.Close();
             Assert.Equal("a;c;", Names(dm, "oTrans"));
+            // a closed connection of the caller's own is opened for its transaction
+            IDbConnection other = dm.GetNewConnection(dm.ConnectionString, false);
+            dm.GetTransaction(other).Commit();
         }
 
         [Fact]
