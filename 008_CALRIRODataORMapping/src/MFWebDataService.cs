@@ -63,7 +63,7 @@ namespace CALRIRO.Data.ORMapping
         /// <returns>返回结果集信息</returns>
         public DataSet GetDataSet(string sql)
         {
-            MFWebServiceReference.HostServiceSoapClient webServiceClient = new MFWebServiceReference.HostServiceSoapClient();
+            using MFWebServiceReference.HostServiceSoapClient webServiceClient = new MFWebServiceReference.HostServiceSoapClient();
             return webServiceClient.GetDataSet(sql);
         }
 
@@ -71,18 +71,19 @@ namespace CALRIRO.Data.ORMapping
         /// 把数据库中的数据更新成数据集的值
         /// </summary>
         /// <param name="dataTable">数据集</param>
-        /// <returns>成功记录数</returns>
+        /// <returns>成功记录数，失败时为-1</returns>
         public int SaveDataTable(DataTable dataTable)
         {
-            MFWebServiceReference.HostServiceSoapClient webServiceClient = new MFWebServiceReference.HostServiceSoapClient();
+            using MFWebServiceReference.HostServiceSoapClient webServiceClient = new MFWebServiceReference.HostServiceSoapClient();
             DataSet postDataSet = new DataSet();
-            if (dataTable.DataSet != null)
-                dataTable.DataSet.Tables.Remove(dataTable);
-            postDataSet.Tables.Add(dataTable);
+            // A copy is posted, so the table stays in the caller's DataSet.
+            postDataSet.Tables.Add(dataTable.Copy());
 
-            webServiceClient.UpdataDataSet(postDataSet);
+            if (webServiceClient.UpdataDataSet(postDataSet) != 0)
+                return -1;
+            DataTable changes = dataTable.GetChanges();
             dataTable.AcceptChanges();
-            return 0;
+            return changes == null ? 0 : changes.Rows.Count;
         }
 
         /// <summary>
@@ -109,7 +110,7 @@ namespace CALRIRO.Data.ORMapping
         /// <returns>成功记录数</returns>
         public MFDBResuleInfo ExecuteSQL(string sql, CommandType commandType, MFDataParameters dataParameters, int commandTimeOut)
         {
-            MFWebServiceReference.HostServiceSoapClient webServiceClient = new MFWebServiceReference.HostServiceSoapClient();
+            using MFWebServiceReference.HostServiceSoapClient webServiceClient = new MFWebServiceReference.HostServiceSoapClient();
             MFWebServiceReference.MFDataParameter[] webDataPaams;
             MFWebServiceReference.MFDBResuleInfo resuleInfo = null;
             if (dataParameters != null)
@@ -135,7 +136,7 @@ namespace CALRIRO.Data.ORMapping
         /// <returns>返回执行结果信息</returns>
         public MFDBResuleDataSetInfo ExecuteSQLDataSet(string sql, CommandType commandType, MFDataParameters dataParameters, int commandTimeOut)
         {
-            MFWebServiceReference.HostServiceSoapClient webServiceClient = new MFWebServiceReference.HostServiceSoapClient();
+            using MFWebServiceReference.HostServiceSoapClient webServiceClient = new MFWebServiceReference.HostServiceSoapClient();
             MFWebServiceReference.MFDataParameter[] webDataPaams;
             MFWebServiceReference.MFDBResuleDataSetInfo resuleInfo = null;
             if (dataParameters != null)

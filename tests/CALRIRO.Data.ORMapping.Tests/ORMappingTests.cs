@@ -51,10 +51,17 @@ namespace CALRIRO.Data.ORMapping.Tests
             Assert.Equal(1, da.ExecuteSQL("insert into Test (Guid, sID, sName) values (@p0, @p1, @p2)", CommandType.Text, Parameters(guid, "orm", "before"), 30).Count);
             try
             {
-                DataTable table = da.ExecuteSQLDataSet("select * from Test where Guid = @p0", CommandType.Text, Parameters(guid), 30).ResultDataSet.Tables[0];
+                DataSet loaded = da.ExecuteSQLDataSet("select * from Test where Guid = @p0", CommandType.Text, Parameters(guid), 30).ResultDataSet;
+                DataTable table = loaded.Tables[0];
                 table.TableName = "Test";
                 table.Rows[0]["sName"] = "after";
-                da.SaveDataTable(table);
+                Assert.Equal(1, da.SaveDataTable(table));
+                Assert.Same(table, loaded.Tables["Test"]);
+                // a failed save keeps the row's change
+                table.Rows[0]["sName"] = "again";
+                table.TableName = "NoSuchTable";
+                Assert.Equal(-1, da.SaveDataTable(table));
+                Assert.Equal(DataRowState.Modified, table.Rows[0].RowState);
 
                 MFDBResuleDataSetInfo saved = da.ExecuteSQLDataSet("select sName from Test where Guid = @p0", CommandType.Text, Parameters(guid), 30);
                 Assert.Equal("after", saved.ResultDataSet.Tables[0].Rows[0]["sName"]);
