@@ -61,6 +61,8 @@ namespace CALRIRO.Data.WebService
             try
             {
                 IDbCommand cmd = manager.GetCommand(true);
+                if (commandTimeOut >= 0)
+                    cmd.CommandTimeout = commandTimeOut;
                 cmd.CommandType = commandType;
                 cmd.CommandText = sql;
 
@@ -112,6 +114,8 @@ namespace CALRIRO.Data.WebService
             try
             {
                 IDbCommand cmd = manager.GetCommand(true);
+                if (commandTimeOut >= 0)
+                    cmd.CommandTimeout = commandTimeOut;
                 cmd.CommandType = commandType;
                 cmd.CommandText = sql;
 

@@ -106,6 +106,13 @@ namespace CALRIRO.Data.WebService.Tests
         }
 
         [Fact]
+        public void CommandTimeOutGivenIsTheOneTheStatementRunsUnder()
+        {
+            Assert.False(client.ExecuteSQL("select sleep(3)", CommandType.Text, null, 1).IsSuccess);
+            Assert.False(client.ExecuteSQLDataSet("select sleep(3)", CommandType.Text, null, 1).IsSuccess);
+        }
+
+        [Fact]
         public void BadSqlComesBackWithTheServersMessage()
         {
             MFDBResuleInfo result = client.ExecuteSQL("select * from nosuchtable", CommandType.Text, null, 30);
