@@ -26,6 +26,8 @@ namespace CALRIRO.Data.Manager
                     XmlNode root = xmlDocument.DocumentElement;
                     foreach (XmlNode p in root.ChildNodes)
                     {
+                        if (p.NodeType != XmlNodeType.Element || p.Attributes[cProviderName] == null)
+                            continue;
                         MFXmlConfiguration _Configuration = new MFXmlConfiguration();
                         _Configuration.Name = p.Attributes[cProviderName].Value;
                         foreach (XmlNode pSon in p.ChildNodes)

@@ -6,7 +6,7 @@ using CALRIRO.Core;
 namespace CALRIRO.Data.ORMapping
 {
     /// <summary>
-    /// One entry per child of the root element, kept in file order.
+    /// One entry per named element under the root, kept in file order.
     /// </summary>
     public class MFDataServiceConfigurations : List<MFDataServiceConfiguration>
     {
@@ -32,9 +32,10 @@ namespace CALRIRO.Data.ORMapping
                     XmlNode node = mxd.DocumentElement;
                     foreach (XmlNode xn in node.ChildNodes)
                     {
+                        // Comments and entries without a Name attribute are skipped.
+                        if (xn.NodeType != XmlNodeType.Element || xn.Attributes[cProviderName] == null)
+                            continue;
                         MFDataServiceConfiguration config = new MFDataServiceConfiguration();
-                        // Every child node, comments included, must be an element with a Name
-                        // attribute, or this throws.
                         config.Name = xn.Attributes[cProviderName].Value;                        
                         foreach (XmlNode nodechild in xn.ChildNodes)
                         {

@@ -101,6 +101,16 @@ namespace CALRIRO.Data.Manager.Tests
         }
 
         [Fact]
+        public void ConfigurationSkipsCommentsAndEntriesWithoutName()
+        {
+            string path = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(path, "<DataConfig><!-- providers --><Provider><SupplyClass>A</SupplyClass></Provider>"
+                + "<Provider Name=\"DefaultProvider\"><SupplyClass>B</SupplyClass></Provider></DataConfig>");
+            MFXmlConfigurations configurations = new MFXmlConfigurations(path);
+            Assert.Equal("B", configurations.GetDefaultProvider().SupplyClass);
+        }
+
+        [Fact]
         public void MissingProviderOrDllThrowsItsText()
         {
             Exception e = Assert.ThrowsAny<Exception>(() => new MFDataManager("NoSuchProvider", true));

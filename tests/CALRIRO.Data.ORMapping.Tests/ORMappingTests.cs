@@ -134,6 +134,15 @@ namespace CALRIRO.Data.ORMapping.Tests
         }
 
         [Fact]
+        public void ServiceConfigurationSkipsCommentsAndEntriesWithoutName()
+        {
+            string path = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(path, "<ServiceConfig><!-- services --><Provider><SupplyClass>A</SupplyClass></Provider>"
+                + "<Provider Name=\"DefaultProvider\"><SupplyClass>B</SupplyClass></Provider></ServiceConfig>");
+            Assert.Equal("B", new MFDataServiceConfigurations(path).GetDefaultProvider().SupplyClass);
+        }
+
+        [Fact]
         public void ReflectFindsThroughTheBaseClass()
         {
             Assert.Equal("Guid", MFActiveRecordReflect.GetPrimaryKey(typeof(Test)));
