@@ -165,9 +165,11 @@ namespace CALRIRO.Data.ORMapping
             try
             {
                 obj = null;
-                // The type is resolved from SupplyClass alone. Type.GetType returns null for a
-                // name it cannot resolve, and Activator.CreateInstance then throws.
+                // The type is resolved from SupplyClass, else from the dll that SupplyDllPath names.
+                // When neither has it, Activator.CreateInstance throws.
                 Type type = Type.GetType(SupplyClass);
+                if (type == null)
+                    type = System.Reflection.Assembly.LoadFile(SupplyDllRealPath).GetType(SupplyClass);
                 obj = Activator.CreateInstance(type);
                 if (obj != null)
                 {

@@ -142,6 +142,29 @@ namespace CALRIRO.Data.ORMapping.Tests
             Assert.Equal("B", new MFDataServiceConfigurations(path).GetDefaultProvider().SupplyClass);
         }
 
+        /// <summary>A data service that lives in another dll than the ORM: this test dll.</summary>
+        public class OtherDllDataService : IDataService
+        {
+            public bool Init() => true;
+            public bool Init(string connectString) => true;
+            public string GetParameterKey() => "@";
+            public string GetOriginalKey() => "Original_";
+            public DataSet GetDataSet(string sql) => null;
+            public int SaveDataTable(DataTable dataTable) => 0;
+            public int ExecuteSQL(string sql) => 0;
+            public MFDBResuleInfo ExecuteSQL(string sql, CommandType commandType, MFDataParameters dataParameters, int commandTimeOut) => null;
+            public MFDBResuleDataSetInfo ExecuteSQLDataSet(string sql, CommandType commandType, MFDataParameters dataParameters, int commandTimeOut) => null;
+        }
+
+        [Fact]
+        public void DataServiceIsCreatedFromTheDllItsEntryNames()
+        {
+            MFDataAdapter da = new MFDataAdapter();
+            da.SupplyClass = typeof(OtherDllDataService).FullName;
+            da.SupplyDllRealPath = typeof(OtherDllDataService).Assembly.Location;
+            Assert.Equal(typeof(OtherDllDataService).FullName, da.CreateDataService().GetType().FullName);
+        }
+
         [Fact]
         public void ReflectFindsThroughTheBaseClass()
         {
