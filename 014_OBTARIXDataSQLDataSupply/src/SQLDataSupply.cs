@@ -188,7 +188,7 @@ namespace OBTARIX.Data.SQLDataSupply
         public  IDataReader GetDataReader(string SQL)
         {
             SqlCommand cmd = (SqlCommand)GetCommand(SQL, true);
-            SqlDataReader dr = cmd.ExecuteReader();
+            SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
             return dr;
         }
@@ -196,7 +196,7 @@ namespace OBTARIX.Data.SQLDataSupply
         public  IDataReader GetDataReader(string SQL, IDataParameter[] AParameter)
         {
             SqlCommand cmd = (SqlCommand)GetCommand(SQL, true, AParameter);
-            SqlDataReader dr = cmd.ExecuteReader();
+            SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
             
             return dr;
         }
@@ -210,7 +210,7 @@ namespace OBTARIX.Data.SQLDataSupply
         {
             SqlCommand cmd = (SqlCommand)GetCommand(SQL, true, AParameter);
             cmd.CommandType = ACommandType;
-            SqlDataReader dr = cmd.ExecuteReader();
+            SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
             return dr;
         }
