@@ -11,8 +11,8 @@ namespace Test
     {
         public FieldTypeList()
         {
-            Add(EFieldType.adBigInt, "int");
-            Add(EFieldType.adBinary, "byte");
+            Add(EFieldType.adBigInt, "long");
+            Add(EFieldType.adBinary, "byte[]");
             Add(EFieldType.adBoolean, "bool");
             Add(EFieldType.adChar, "string");
             Add(EFieldType.adWChar, "string");
@@ -23,16 +23,16 @@ namespace Test
             Add(EFieldType.adGUID, "Guid");
             Add(EFieldType.adIDispatch, "int");
             Add(EFieldType.adInteger, "int");
-            Add(EFieldType.adLongVarBinary, "int");
-            Add(EFieldType.adLongVarChar, "int");
-            Add(EFieldType.adLongVarWChar, "int");
+            Add(EFieldType.adLongVarBinary, "byte[]");
+            Add(EFieldType.adLongVarChar, "string");
+            Add(EFieldType.adLongVarWChar, "string");
             Add(EFieldType.adNumeric, "double");
-            Add(EFieldType.adSingle, "int");
+            Add(EFieldType.adSingle, "float");
             Add(EFieldType.adSmallInt, "int");
             Add(EFieldType.adUnsignedTinyInt, "int");
-            Add(EFieldType.adVarBinary, "int");
+            Add(EFieldType.adVarBinary, "byte[]");
             Add(EFieldType.adVarChar, "string");
-            Add(EFieldType.adVariant, "var");
+            Add(EFieldType.adVariant, "object");
             Add(EFieldType.adVarWChar, "string");
         }
 

@@ -11,6 +11,9 @@ namespace Test.Tests
             Assert.Equal("Guid", list.Find(72));
             Assert.Equal("DateTime", list.Find(135));
             Assert.Equal("string", list.Find(7));
+            // 64-bit integer, binary, long text, single and variant columns
+            Assert.Equal(new[] { "long", "byte[]", "byte[]", "byte[]", "string", "string", "float", "object" },
+                new[] { list.Find(20), list.Find(128), list.Find(204), list.Find(205), list.Find(201), list.Find(203), list.Find(4), list.Find(12) });
         }
 
         [Fact]
