@@ -19,27 +19,32 @@ namespace CALRIRO.Data.SupplyInterface
         private MFDataBaseType m_DataBaseType;
         private List<string> m_DataBaseList;
 
+        [DataMemberAttribute]
         public string DataBaseVersion
         {
             set { m_DataBaseVersion = value; }
             get { return m_DataBaseVersion; }
         }
+        [DataMemberAttribute]
         public string DataBaseTypeName
         {
             set { m_DataBaseTypeName = value; }
             get { return m_DataBaseTypeName; }
         }
+        [DataMemberAttribute]
         public string DataBaseName
         {
             set { m_DataBaseName = value; }
             get { return m_DataBaseName; }
         }
 
+        [DataMemberAttribute]
         public MFDataBaseType DataBaseType
         {
             set { m_DataBaseType = value; }
             get { return m_DataBaseType; }
         }
+        [DataMemberAttribute]
         public List<string> DataBaseList
         {
             set { m_DataBaseList = value; }

@@ -101,6 +101,21 @@ namespace CALRIRO.Data.Manager.Tests
         }
 
         [Fact]
+        public void DataBaseInfoKeepsItsValuesThroughADataContractSerializer()
+        {
+            CALRIRO.Data.SupplyInterface.MFDataBaseInfo info = new MFDataManager("SQLite", true).GetDataBaseInfo();
+            info.DataBaseName = "CALRIRO";
+            info.DataBaseList.Add("main");
+            System.Runtime.Serialization.DataContractSerializer serializer = new System.Runtime.Serialization.DataContractSerializer(info.GetType());
+            System.IO.MemoryStream stream = new System.IO.MemoryStream();
+            serializer.WriteObject(stream, info);
+            stream.Position = 0;
+            CALRIRO.Data.SupplyInterface.MFDataBaseInfo copy = (CALRIRO.Data.SupplyInterface.MFDataBaseInfo)serializer.ReadObject(stream);
+            Assert.Equal(new object[] { info.DataBaseType, "SQLite", "2008", "CALRIRO", "main" },
+                new object[] { copy.DataBaseType, copy.DataBaseTypeName, copy.DataBaseVersion, copy.DataBaseName, copy.DataBaseList[0] });
+        }
+
+        [Fact]
         public void ConfigurationSkipsCommentsAndEntriesWithoutName()
         {
             string path = System.IO.Path.GetTempFileName();
