@@ -25,8 +25,8 @@ namespace CALRIRO.Data.Oracle
             DefaultCommandTimeOut = 30;
             DefaultAutoClose = true;
 
-            ParameterKey = "@";
-            OriginalKey = "@Original_";
+            ParameterKey = ":";
+            OriginalKey = ":Original_";
         }
 
         public MFDataBaseInfo GetDataBaseInfo()
@@ -35,7 +35,7 @@ namespace CALRIRO.Data.Oracle
             {
                 dataBaseInfo = new MFDataBaseInfo();
                 dataBaseInfo.DataBaseType = MFDataBaseType.Oracle;
-                dataBaseInfo.DataBaseTypeName = "Oracel";
+                dataBaseInfo.DataBaseTypeName = "Oracle";
                 dataBaseInfo.DataBaseVersion = "11i";
             }
 
@@ -43,12 +43,12 @@ namespace CALRIRO.Data.Oracle
         }
 
         /// <summary>
-        /// 定义索取原始记录时，参数集合参数名称的关键字（MS SQL、Oracle为：@Original_；Access没有）
+        /// 定义索取原始记录时，参数集合参数名称的关键字（MS SQL为：@Original_；Oracle为：:Original_；Access没有）
         /// </summary>
         public string OriginalKey { get; set; }
 
         /// <summary>
-        /// 定义参数集合参数名称的关键字（MS SQL、Oracle为：@；Access为：无）
+        /// 定义参数集合参数名称的关键字（MS SQL为：@；Oracle为：:；Access为：无）
         /// </summary>
         public string ParameterKey { get; set; }
 
