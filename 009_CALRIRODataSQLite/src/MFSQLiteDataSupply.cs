@@ -322,6 +322,9 @@ namespace CALRIRO.Data.SQLite
             {
                 if ((dr.RowState == DataRowState.Unchanged) || (dr.RowState == DataRowState.Detached))
                     continue;
+                updateCommand.Parameters.Clear();
+                insertCommand.Parameters.Clear();
+                deleteCommand.Parameters.Clear();
                 if ((dr.RowState == DataRowState.Modified) || (dr.RowState == DataRowState.Added))
                 {
                     foreach (DataColumn dc in dataTable.Columns)
