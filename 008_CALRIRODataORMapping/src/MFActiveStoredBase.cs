@@ -188,7 +188,7 @@ namespace CALRIRO.Data.ORMapping
         {
             if (ExecuteDataSet())
             {
-                if (ResuleInfo.ResultDataSet != null && ResuleInfo.ResultDataSet.Tables.Count > 0)
+                if (ResuleInfo.ResultDataSet != null && ResuleInfo.ResultDataSet.Tables.Count > index)
                 {
                     return MFDataTransfer.GetList<L>(ResuleInfo.ResultDataSet.Tables[index]);
                 }
