@@ -253,7 +253,7 @@ namespace CALRIRO.Data.MySQL
                 }
 
             }
-            catch (MySqlException exception1)
+            catch (MySqlException error)
             {
                 i = -1;
                 if (dbTransaction == null)
@@ -262,7 +262,7 @@ namespace CALRIRO.Data.MySQL
                     mySqlCommand.Connection.Close();
                 }
 
-                throw exception1;
+                throw error;
 
             }
             finally
@@ -297,27 +297,27 @@ namespace CALRIRO.Data.MySQL
             {
                 mySqlTransaction = mySqlCommand.Connection.BeginTransaction();
             }
-            object obj2;
+            object result;
             try
             {
                 mySqlCommand.CommandType = commandType;
                 mySqlCommand.Transaction = mySqlTransaction;
-                obj2 = mySqlCommand.ExecuteScalar();
+                result = mySqlCommand.ExecuteScalar();
                 if (dbTransaction == null)
                 {
                     mySqlTransaction.Commit();
                 }
 
             }
-            catch (MySqlException exception1)
+            catch (MySqlException error)
             {
-                obj2 = null;
+                result = null;
                 if (dbTransaction == null)
                 {
                     mySqlTransaction.Rollback();
                     if (autoClose == true) mySqlCommand.Connection.Close();
                 }
-                throw exception1;
+                throw error;
 
             }
             finally
@@ -325,7 +325,7 @@ namespace CALRIRO.Data.MySQL
                 if ((dbTransaction == null) && (autoClose == true))
                     mySqlCommand.Connection.Close();
             }
-            return obj2;
+            return result;
 
         }
         #endregion
@@ -499,15 +499,15 @@ namespace CALRIRO.Data.MySQL
                 if ((dataRow.RowState == DataRowState.Modified) || (dataRow.RowState == DataRowState.Deleted))
                 {
 
-                    foreach (DataColumn dtKeys in dataTable.PrimaryKey)
+                    foreach (DataColumn keyColumn in dataTable.PrimaryKey)
                     {
                         if (dataRow.RowState == DataRowState.Modified)
                         {
-                            MySqlCommandUpdate.Parameters.AddWithValue(ParameterKey + OriginalKey + dtKeys.ColumnName, dataRow[dtKeys, DataRowVersion.Original]);
+                            MySqlCommandUpdate.Parameters.AddWithValue(ParameterKey + OriginalKey + keyColumn.ColumnName, dataRow[keyColumn, DataRowVersion.Original]);
                         }
                         if (dataRow.RowState == DataRowState.Deleted)
                         {
-                            MySqlCommandDelete.Parameters.AddWithValue(ParameterKey + OriginalKey + dtKeys.ColumnName, dataRow[dtKeys, DataRowVersion.Original]);
+                            MySqlCommandDelete.Parameters.AddWithValue(ParameterKey + OriginalKey + keyColumn.ColumnName, dataRow[keyColumn, DataRowVersion.Original]);
                         }
                     }
 
@@ -556,17 +556,17 @@ namespace CALRIRO.Data.MySQL
         public DataTable UpdateTableNew(DataTable ADataTable, string TableName)
         {
             MySqlConnection MySqlConnection = (MySqlConnection)GetConnection(false);
-            MySqlDataAdapter MySqlDataAdapter1 = new MySqlDataAdapter();
-            MySqlCommand MySqlCommand1 = new MySqlCommand(String.Format("select * from {0} Where 1=2 ", TableName), MySqlConnection);
-            MySqlDataAdapter1.SelectCommand = MySqlCommand1;
-            MySqlCommandBuilder cb = new MySqlCommandBuilder(MySqlDataAdapter1);
-            MySqlDataAdapter1.UpdateCommand = cb.GetUpdateCommand();
+            MySqlDataAdapter dataAdapter = new MySqlDataAdapter();
+            MySqlCommand selectCommand = new MySqlCommand(String.Format("select * from {0} Where 1=2 ", TableName), MySqlConnection);
+            dataAdapter.SelectCommand = selectCommand;
+            MySqlCommandBuilder cb = new MySqlCommandBuilder(dataAdapter);
+            dataAdapter.UpdateCommand = cb.GetUpdateCommand();
             try
             {
                 //数据更新锁
                 lock (currentLock)
                 {
-                    MySqlDataAdapter1.Update(ADataTable);
+                    dataAdapter.Update(ADataTable);
                 }
             }
             catch (Exception error)
@@ -604,11 +604,11 @@ namespace CALRIRO.Data.MySQL
             if (InfoMessage != null)
             {
                 MFDBInfoMessageEventArgs infoMsg = new MFDBInfoMessageEventArgs();
-                foreach (MySqlError dr in e.errors)
+                foreach (MySqlError error in e.errors)
                 {
                     MFDBError dbError = new MFDBError();
-                    dbError.Number = dr.Code;
-                    dbError.Message = dr.Message;
+                    dbError.Number = error.Code;
+                    dbError.Message = error.Message;
                     infoMsg.DBErrors.Add(dbError);
                 }
                 InfoMessage(sender, infoMsg);

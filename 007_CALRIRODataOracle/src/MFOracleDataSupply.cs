@@ -153,7 +153,7 @@ namespace CALRIRO.Data.Oracle
         {
             OracleParameter dataParameter = new OracleParameter();
 
-            return (IDataParameter)dataParameter;
+            return dataParameter;
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace CALRIRO.Data.Oracle
             dataParameter.ParameterName = parameterName;
             dataParameter.DbType = dbType;
 
-            return (IDataParameter)dataParameter;
+            return dataParameter;
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace CALRIRO.Data.Oracle
             dataParameter.DbType = dbType;
             dataParameter.Size = size;
 
-            return (IDataParameter)dataParameter;
+            return dataParameter;
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace CALRIRO.Data.Oracle
             dataParameter.Size = size;
             dataParameter.SourceColumn = sourceColumn;
 
-            return (IDataParameter)dataParameter;
+            return dataParameter;
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace CALRIRO.Data.Oracle
                 }
             }
 
-            return (IDbCommand)command;
+            return command;
         }
 
         /// <summary>
@@ -454,7 +454,7 @@ namespace CALRIRO.Data.Oracle
             {
                 foreach (DataColumn dataColumn in dataTable.Columns)
                 {
-                    OracleCommand.Parameters.Add(ParameterKey + dataColumn.ColumnName, (object)GetDbType(dataColumn.DataType));
+                    OracleCommand.Parameters.Add(ParameterKey + dataColumn.ColumnName, GetDbType(dataColumn.DataType));
                 }
             }
 
@@ -462,7 +462,7 @@ namespace CALRIRO.Data.Oracle
             {
                 foreach (DataColumn dataColumn in dataTable.PrimaryKey)
                 {
-                    OracleCommand.Parameters.Add(OriginalKey + dataColumn.ColumnName, (object)GetDbType(dataColumn.DataType));
+                    OracleCommand.Parameters.Add(OriginalKey + dataColumn.ColumnName, GetDbType(dataColumn.DataType));
                 }
             }
         }
@@ -472,7 +472,7 @@ namespace CALRIRO.Data.Oracle
         {
             OracleConnection DbConnection = (OracleConnection)GetConnection(true);
             if (dataTable.PrimaryKey.Length == 0)
-                dataTable.PrimaryKey = new DataColumn[1] { dataTable.Columns[0] };
+                dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns[0] };
             MFCommandBuilder commandBuilder = new MFCommandBuilder(dataTable);
             commandBuilder.OriginalKey = OriginalKey.Substring(ParameterKey.Length); // OriginalKey 已含 ParameterKey
             commandBuilder.ParameterKey = ParameterKey;
@@ -607,9 +607,9 @@ namespace CALRIRO.Data.Oracle
             if (Connection.State != ConnectionState.Open)
                 Connection.Open();
             // 开始事务
-            OracleTransaction transaction = (OracleTransaction)(Connection).BeginTransaction();
+            OracleTransaction transaction = (OracleTransaction)Connection.BeginTransaction();
             // 返回事务
-            return (IDbTransaction)transaction;
+            return transaction;
         }
 
         private void OracleInfoMessageEventHandler(object sender, OracleInfoMessageEventArgs e)
@@ -623,7 +623,7 @@ namespace CALRIRO.Data.Oracle
                 mfDBError.Message = e.Message;
                 mfeventargs.DBErrors.Add(mfDBError);
 
-                InfoMessage(sender, (MFDBInfoMessageEventArgs)mfeventargs);
+                InfoMessage(sender, mfeventargs);
             }
         }
     }
