@@ -43,7 +43,7 @@ namespace CALRIRO.Data.WebService
             try
             {
                 MFDataManager dataManager = new MFDataManager();
-                dataManager.UpdateTable((DataTable)dataSet.Tables[0], dataSet.Tables[0].TableName);
+                dataManager.UpdateTable(dataSet.Tables[0], dataSet.Tables[0].TableName);
                 return 0;
             }
             catch

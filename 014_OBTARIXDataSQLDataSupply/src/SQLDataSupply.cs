@@ -257,7 +257,7 @@ namespace OBTARIX.Data.SQLDataSupply
             DataSet ds = new DataSet();
             try
             {
-                IDbDataAdapter adapter = (SqlDataAdapter)GetDataAdapter(SQL);                
+                IDbDataAdapter adapter = GetDataAdapter(SQL);
                 adapter.Fill(ds);
             }
             catch (Exception e)
@@ -273,7 +273,7 @@ namespace OBTARIX.Data.SQLDataSupply
             DataSet ds = new DataSet();
             try
             {
-                IDbDataAdapter adapter = (SqlDataAdapter)GetDataAdapter(SQL,AParameter);
+                IDbDataAdapter adapter = GetDataAdapter(SQL,AParameter);
                 adapter.Fill(ds);
             }
             catch (Exception e)
@@ -302,8 +302,8 @@ namespace OBTARIX.Data.SQLDataSupply
         {
             SqlConnection connection= (SqlConnection)GetConnection(false);
             SqlDataAdapter adapter = new SqlDataAdapter();
-            SqlCommand insert = new SqlCommand("select  *  from  " + TableName, connection);
-            adapter.SelectCommand = insert;
+            SqlCommand selectCommand = new SqlCommand("select  *  from  " + TableName, connection);
+            adapter.SelectCommand = selectCommand;
             SqlCommandBuilder cbuilder = new SqlCommandBuilder(adapter);
 
             try
