@@ -36,8 +36,8 @@ namespace CALRIRO.Data.ORMapping
         {
             // Guid properties accept only a string, which is parsed into a Guid. Null or a badly
             // formed string throws, and a value of any other type fails the cast.
-            Type tipe = MFReflect.GetPropertyType(data, fieldName);
-            if (tipe == typeof(Guid))
+            Type type = MFReflect.GetPropertyType(data, fieldName);
+            if (type == typeof(Guid))
             {
                 value = new Guid((string)value);
             }
@@ -62,14 +62,14 @@ namespace CALRIRO.Data.ORMapping
         /// </summary>
         public static Type GetClassBaseType(Type classType, string className)
         {
-            Type userControlType = classType.BaseType;
-            while (!userControlType.Name.StartsWith(className, StringComparison.OrdinalIgnoreCase))
+            Type baseType = classType.BaseType;
+            while (!baseType.Name.StartsWith(className, StringComparison.OrdinalIgnoreCase))
             {
-                if (userControlType.BaseType == typeof(object))
-                    return userControlType; 
-                userControlType = userControlType.BaseType;
+                if (baseType.BaseType == typeof(object))
+                    return baseType; 
+                baseType = baseType.BaseType;
             }
-            return userControlType;
+            return baseType;
         }
 
         
@@ -98,12 +98,9 @@ namespace CALRIRO.Data.ORMapping
             // The base type must declare a public static FindByPrimaryKey(object[]). args is
             // passed as a single array argument, not spread. If the method is missing, Invoke
             // fails on null.
-            Type userControlType = GetClassBaseType(listType, MFActiveRecordResource.MFActiveRecordBase);
-            String s = userControlType.Name;
-            MethodInfo method = userControlType.GetMethod("FindByPrimaryKey", new Type[] { typeof(object[]) });
-            object tables = null;
-            tables = method.Invoke(null, new object[] { args });            
-            return tables;
+            Type baseType = GetClassBaseType(listType, MFActiveRecordResource.MFActiveRecordBase);
+            MethodInfo method = baseType.GetMethod("FindByPrimaryKey", new Type[] { typeof(object[]) });
+            return method.Invoke(null, new object[] { args });
         }
 
         /// <summary>
@@ -115,13 +112,10 @@ namespace CALRIRO.Data.ORMapping
         /// <returns></returns>
         public static object FindOne(Type listType, string where, params object[] args)
         {
-            Type userControlType = GetClassBaseType(listType, MFActiveRecordResource.MFActiveRecordBase );
-            String s = userControlType.Name;
+            Type baseType = GetClassBaseType(listType, MFActiveRecordResource.MFActiveRecordBase );
             // Needs a public static FindOne(string, object[]) on the matched base type.
-            MethodInfo method = userControlType.GetMethod("FindOne", new Type[] { typeof(string),typeof(object[]) });
-            object tables = null;
-            tables = method.Invoke(null, new object[] { where,args });
-            return tables;
+            MethodInfo method = baseType.GetMethod("FindOne", new Type[] { typeof(string),typeof(object[]) });
+            return method.Invoke(null, new object[] { where,args });
         }
 
         /// <summary>
@@ -136,24 +130,24 @@ namespace CALRIRO.Data.ORMapping
         {
             // Chooses one of four static methods by whether where and orderBy are empty. args is
             // ignored when where is empty, and the result must implement IList or the cast throws.
-            Type userControlType = GetClassBaseType(listType, MFActiveRecordResource.MFActiveRecordBase);
+            Type baseType = GetClassBaseType(listType, MFActiveRecordResource.MFActiveRecordBase);
             Type [] types; 
-            object tables = null;
+            object list = null;
             if (string.IsNullOrEmpty(where))
             {
                 if (string.IsNullOrEmpty(orderBy))
                 {
                     types = new Type[] { };
-                    MethodInfo method = userControlType.GetMethod("FindAll", types);
-                    tables = method.Invoke(null, null);
+                    MethodInfo method = baseType.GetMethod("FindAll", types);
+                    list = method.Invoke(null, null);
                 }
                 else
                 {
                     // Ordering without a where clause goes to FindAllOrderBy, not to a FindAll
                     // overload.
                     types = new Type[] { typeof(string) };
-                    MethodInfo method = userControlType.GetMethod("FindAllOrderBy", types);
-                    tables = method.Invoke(null, new object[] { orderBy });
+                    MethodInfo method = baseType.GetMethod("FindAllOrderBy", types);
+                    list = method.Invoke(null, new object[] { orderBy });
                 }
             }
             else
@@ -161,18 +155,18 @@ namespace CALRIRO.Data.ORMapping
                 if (string.IsNullOrEmpty(orderBy))
                 {
                     types = new Type[] { typeof(string), typeof(object[]) };
-                    MethodInfo method = userControlType.GetMethod("FindAll", types);
-                    tables = method.Invoke(null, new object[] { where, args});
+                    MethodInfo method = baseType.GetMethod("FindAll", types);
+                    list = method.Invoke(null, new object[] { where, args});
                 }
                 else
                 {
                     types = new Type[] { typeof(string),typeof(string), typeof(object[]) };
-                    MethodInfo method = userControlType.GetMethod("FindAll", types);
-                    tables = method.Invoke(null, new object[] { where,orderBy, args });         
+                    MethodInfo method = baseType.GetMethod("FindAll", types);
+                    list = method.Invoke(null, new object[] { where,orderBy, args });         
                 }
                    
             }
-            return (IList)tables;
+            return (IList)list;
         }
 
         
@@ -186,31 +180,30 @@ namespace CALRIRO.Data.ORMapping
         /// <returns></returns>
         public static IList FindList(Type listType, string where, params object[] args)
         {
-            Type userControlType = GetClassBaseType(listType, MFActiveRecordResource.MFActiveRecordBase);
+            Type baseType = GetClassBaseType(listType, MFActiveRecordResource.MFActiveRecordBase);
             Type[] types;
-            object tables = null;
+            object list = null;
 
             // Same choice as above, without ordering. An empty where calls the parameterless
             // FindAll and ignores args.
             if (string.IsNullOrEmpty(where))
             {
                 types = new Type[] {  };
-                MethodInfo method = userControlType.GetMethod("FindAll", types);
-                tables = method.Invoke(null, null);
+                MethodInfo method = baseType.GetMethod("FindAll", types);
+                list = method.Invoke(null, null);
             }
             else
             {
                 types = new Type[] { typeof(string), typeof(object[]) };
-                MethodInfo method = userControlType.GetMethod("FindAll", types);
-                tables = method.Invoke(null, new object[] { where, args });
+                MethodInfo method = baseType.GetMethod("FindAll", types);
+                list = method.Invoke(null, new object[] { where, args });
             }     
-            return (IList)tables;
+            return (IList)list;
         }
 
         public static IList LazyLoad(Type listType, string propertyName)
         {
-            object tables = null;
-            return (IList)tables;
+            return null;
         }
 
 

@@ -67,7 +67,6 @@ namespace CALRIRO.Data.ORMapping
             Type type = typeof(T);
             foreach (PropertyInfo property in type.GetProperties())
             {
-                Type propertyType = property.PropertyType;
                 object[] attr = property.GetCustomAttributes(false);
                 foreach (object obj in attr)
                 {
@@ -96,8 +95,6 @@ namespace CALRIRO.Data.ORMapping
             Parameters.Clear();
             foreach (PropertyInfo property in type.GetProperties())
             {
-                Type propertyType = property.PropertyType;
-
                 // **** MFStoredParameter ****
 
                 // 获取具体特性实例 ->

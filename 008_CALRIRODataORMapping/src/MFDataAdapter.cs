@@ -161,16 +161,14 @@ namespace CALRIRO.Data.ORMapping
         /// <returns></returns>
         public IDataService CreateDataService()
         {
-             object obj;
             try
             {
-                obj = null;
                 // The type is resolved from SupplyClass, else from the dll that SupplyDllPath names.
                 // When neither has it, Activator.CreateInstance throws.
                 Type type = Type.GetType(SupplyClass);
                 if (type == null)
                     type = System.Reflection.Assembly.LoadFile(SupplyDllRealPath).GetType(SupplyClass);
-                obj = Activator.CreateInstance(type);
+                object obj = Activator.CreateInstance(type);
                 if (obj != null)
                 {
                     return (IDataService)obj;

@@ -10,13 +10,13 @@ namespace CALRIRO.Data.ORMapping
     {
         public static List<T> GetList<T>(DataTable ADataTable)
         {
-            List<T> lis = new List<T>();
+            List<T> list = new List<T>();
             foreach (DataRow dr in ADataTable.Rows) {
                 T entity = System.Activator.CreateInstance<T>();
                 SetEntity(entity, dr);
-                lis.Add(entity);
+                list.Add(entity);
             }
-            return lis;
+            return list;
         }
 
         public static void SetEntity<T>(T Entity, DataRow ADataRow)
@@ -46,9 +46,8 @@ namespace CALRIRO.Data.ORMapping
         /// <returns>主键名集合</returns>
         public static List<string> GetPrimaryKeyFieldNames(Type dataType)
         {
-            Type type = dataType;
             List<string> list = new List<string>();
-            foreach (PropertyInfo property in type.GetProperties())
+            foreach (PropertyInfo property in dataType.GetProperties())
             {
                 object[] attr = property.GetCustomAttributes(false);
                 foreach (object obj in attr)
@@ -106,19 +105,16 @@ namespace CALRIRO.Data.ORMapping
         /// <summary>
         /// 获得关联信息
         /// </summary>
-        /// <param name="instance">类</param>
+        /// <param name="type">类</param>
         /// <param name="relationName">关联名称</param>
         /// <returns>关联信息类</returns>
-        public static MFDataRelationAttInfo GetRelationInfo(Type instance, string relationName)
+        public static MFDataRelationAttInfo GetRelationInfo(Type type, string relationName)
         {
-            Type type = instance;
             MFDataRelationAttInfo relationInfo = new MFDataRelationAttInfo();
             PropertyInfo[] properties = type.GetProperties();
             foreach (PropertyInfo property in properties)
             {
                 object[] attr = property.GetCustomAttributes(false);
-                // 得到方法
-                MethodInfo tmpGetMethod = property.GetGetMethod();
                 foreach (object obj in attr)
                 {
                     // 当前特性
@@ -141,9 +137,9 @@ namespace CALRIRO.Data.ORMapping
             if (relationInfo.Master == null || relationInfo.Master.DetailType == null)
                 throw new Exception("Not found RelationName or DetailType is null");
 
-            Type detailTypeTmp = relationInfo.Master.DetailType;
+            Type detailType = relationInfo.Master.DetailType;
 
-            properties = detailTypeTmp.GetProperties();
+            properties = detailType.GetProperties();
             foreach (PropertyInfo property in properties)
             {
                 object[] attr = property.GetCustomAttributes(false);

@@ -68,12 +68,12 @@ namespace CALRIRO.Data.ORMapping
         {
             try
             {
-                Attribute[] propertys = Attribute.GetCustomAttributes(instance);
-                foreach (Attribute property in propertys)
+                Attribute[] attributes = Attribute.GetCustomAttributes(instance);
+                foreach (Attribute attribute in attributes)
                 {
-                    if (property.GetType() == type)
+                    if (attribute.GetType() == type)
                     {
-                        return property;
+                        return attribute;
                     }
                 }
                 return null;
@@ -86,20 +86,20 @@ namespace CALRIRO.Data.ORMapping
         #region 反射取类中属性集合（包含父类）
         public static List<string> GetPropertyList(Type instance)
         {
-            List<string> lis = new List<string>();
+            List<string> list = new List<string>();
             try
             {
                 PropertyInfo[] MyPropertyInfo = instance.GetProperties(
                   BindingFlags.Public | BindingFlags.Instance);
                 foreach (PropertyInfo Property in MyPropertyInfo)
                 {
-                    lis.Add(Property.Name);
+                    list.Add(Property.Name);
                 }
-                return lis;
+                return list;
             }
             catch
             {
-                return lis;
+                return list;
             }
         }
         #endregion
@@ -108,12 +108,12 @@ namespace CALRIRO.Data.ORMapping
         {
             try
             {
-                Attribute[] propertys = Attribute.GetCustomAttributes(instance);
-                foreach (Attribute property in propertys)
+                Attribute[] attributes = Attribute.GetCustomAttributes(instance);
+                foreach (Attribute attribute in attributes)
                 {
-                    if (property.GetType() == type)
+                    if (attribute.GetType() == type)
                     {
-                        return property;
+                        return attribute;
                     }
                 }
                 return null;

@@ -63,8 +63,8 @@ namespace CALRIRO.Data.ORMapping
         /// <returns>返回结果集信息</returns>
         public DataSet GetDataSet(string sql)
         {
-            using MFWcfServiceReference.WCFServiceClient webServiceClient = new MFWcfServiceReference.WCFServiceClient();
-            return webServiceClient.GetDataSet(sql);
+            using MFWcfServiceReference.WCFServiceClient wcfServiceClient = new MFWcfServiceReference.WCFServiceClient();
+            return wcfServiceClient.GetDataSet(sql);
         }
 
         /// <summary>
@@ -74,12 +74,12 @@ namespace CALRIRO.Data.ORMapping
         /// <returns>成功记录数，失败时为-1</returns>
         public int SaveDataTable(DataTable dataTable)
         {
-            using MFWcfServiceReference.WCFServiceClient webServiceClient = new MFWcfServiceReference.WCFServiceClient();
+            using MFWcfServiceReference.WCFServiceClient wcfServiceClient = new MFWcfServiceReference.WCFServiceClient();
             DataSet postDataSet = new DataSet();
             // A copy is posted, so the table stays in the caller's DataSet.
             postDataSet.Tables.Add(dataTable.Copy());
 
-            if (webServiceClient.UpdataDataSet(postDataSet) != 0)
+            if (wcfServiceClient.UpdataDataSet(postDataSet) != 0)
                 return -1;
             DataTable changes = dataTable.GetChanges();
             dataTable.AcceptChanges();
@@ -96,8 +96,8 @@ namespace CALRIRO.Data.ORMapping
         /// <returns>成功记录数</returns>
         public MFDBResuleInfo ExecuteSQL(string sql, CommandType commandType, MFDataParameters dataParameters, int commandTimeOut)
         {
-            using MFWcfServiceReference.WCFServiceClient webServiceClient = new MFWcfServiceReference.WCFServiceClient();
-            return webServiceClient.ExecuteSQL(sql, commandType, dataParameters != null ? dataParameters.ToArray() : null, commandTimeOut);
+            using MFWcfServiceReference.WCFServiceClient wcfServiceClient = new MFWcfServiceReference.WCFServiceClient();
+            return wcfServiceClient.ExecuteSQL(sql, commandType, dataParameters != null ? dataParameters.ToArray() : null, commandTimeOut);
         }
 
         /// <summary>
@@ -107,8 +107,8 @@ namespace CALRIRO.Data.ORMapping
         /// <returns>操作成功记录数</returns>
         public int ExecuteSQL(string sql)
         {
-            using MFWcfServiceReference.WCFServiceClient webServiceClient = new MFWcfServiceReference.WCFServiceClient();
-            return webServiceClient.ExecuteSQL(sql, CommandType.Text, null, 30).Count;
+            using MFWcfServiceReference.WCFServiceClient wcfServiceClient = new MFWcfServiceReference.WCFServiceClient();
+            return wcfServiceClient.ExecuteSQL(sql, CommandType.Text, null, 30).Count;
         }
 
         /// <summary>
@@ -121,8 +121,8 @@ namespace CALRIRO.Data.ORMapping
         /// <returns>返回执行结果信息</returns>
         public MFDBResuleDataSetInfo ExecuteSQLDataSet(string sql, CommandType commandType, MFDataParameters dataParameters, int commandTimeOut)
         {
-            using MFWcfServiceReference.WCFServiceClient webServiceClient = new MFWcfServiceReference.WCFServiceClient();
-            return webServiceClient.ExecuteSQLDataSet(sql, commandType, dataParameters != null ? dataParameters.ToArray() : null, commandTimeOut);
+            using MFWcfServiceReference.WCFServiceClient wcfServiceClient = new MFWcfServiceReference.WCFServiceClient();
+            return wcfServiceClient.ExecuteSQLDataSet(sql, commandType, dataParameters != null ? dataParameters.ToArray() : null, commandTimeOut);
         }
 
         #endregion

@@ -111,12 +111,12 @@ namespace CALRIRO.Data.ORMapping
         public MFDBResuleInfo ExecuteSQL(string sql, CommandType commandType, MFDataParameters dataParameters, int commandTimeOut)
         {
             using MFWebServiceReference.HostServiceSoapClient webServiceClient = new MFWebServiceReference.HostServiceSoapClient();
-            MFWebServiceReference.MFDataParameter[] webDataPaams;
+            MFWebServiceReference.MFDataParameter[] webDataParams;
             MFWebServiceReference.MFDBResuleInfo resuleInfo = null;
             if (dataParameters != null)
             {
-                webDataPaams = ExChangeFromParameters(dataParameters);
-                resuleInfo = webServiceClient.ExecuteSQL(sql, ExChangeToCommandType(commandType), webDataPaams, commandTimeOut);
+                webDataParams = ExChangeFromParameters(dataParameters);
+                resuleInfo = webServiceClient.ExecuteSQL(sql, ExChangeToCommandType(commandType), webDataParams, commandTimeOut);
             }
             else
             {
@@ -137,12 +137,12 @@ namespace CALRIRO.Data.ORMapping
         public MFDBResuleDataSetInfo ExecuteSQLDataSet(string sql, CommandType commandType, MFDataParameters dataParameters, int commandTimeOut)
         {
             using MFWebServiceReference.HostServiceSoapClient webServiceClient = new MFWebServiceReference.HostServiceSoapClient();
-            MFWebServiceReference.MFDataParameter[] webDataPaams;
+            MFWebServiceReference.MFDataParameter[] webDataParams;
             MFWebServiceReference.MFDBResuleDataSetInfo resuleInfo = null;
             if (dataParameters != null)
             {
-                webDataPaams = ExChangeFromParameters(dataParameters);
-                resuleInfo = webServiceClient.ExecuteSQLDataSet(sql, ExChangeToCommandType(commandType), webDataPaams, commandTimeOut);
+                webDataParams = ExChangeFromParameters(dataParameters);
+                resuleInfo = webServiceClient.ExecuteSQLDataSet(sql, ExChangeToCommandType(commandType), webDataParams, commandTimeOut);
             }
             else
             {
@@ -239,8 +239,7 @@ namespace CALRIRO.Data.ORMapping
             // A result without parameters (none sent, or a failed call) comes back without them.
             if (dataParameters == null)
                 return null;
-            MFDataParameters webDataPaams = new MFDataParameters();
-            int i = 0;
+            MFDataParameters parameters = new MFDataParameters();
             foreach (MFWebServiceReference.MFDataParameter webParam in dataParameters)
             {
                 MFDataParameter dataParam = new MFDataParameter();
@@ -251,31 +250,29 @@ namespace CALRIRO.Data.ORMapping
                 dataParam.SourceColumn = webParam.SourceColumn;
                 dataParam.Value = webParam.Value;
                 dataParam.ParameterName = webParam.ParameterName;
-                webDataPaams.Add(dataParam);
-
-                i++;
+                parameters.Add(dataParam);
             }
-            return webDataPaams;
+            return parameters;
         }
 
         private MFWebServiceReference.MFDataParameter[] ExChangeFromParameters(MFDataParameters dataParameters)
         {
-            MFWebServiceReference.MFDataParameter[] webDataPaams = new MFWebServiceReference.MFDataParameter[dataParameters.Count];
+            MFWebServiceReference.MFDataParameter[] webDataParams = new MFWebServiceReference.MFDataParameter[dataParameters.Count];
             int i = 0;
             foreach (MFDataParameter dataParam in dataParameters)
             {
-                webDataPaams[i] = new MFWebServiceReference.MFDataParameter();
-                webDataPaams[i].DbType = ExChangeToDbType(dataParam.DbType);
-                webDataPaams[i].Direction = ExChangeToParameterDirection(dataParam.Direction);
-                webDataPaams[i].IsNullable = dataParam.IsNullable;
-                webDataPaams[i].Size = dataParam.Size;
-                webDataPaams[i].SourceColumn = dataParam.SourceColumn;
-                webDataPaams[i].Value = dataParam.Value;
-                webDataPaams[i].ParameterName = dataParam.ParameterName;
+                webDataParams[i] = new MFWebServiceReference.MFDataParameter();
+                webDataParams[i].DbType = ExChangeToDbType(dataParam.DbType);
+                webDataParams[i].Direction = ExChangeToParameterDirection(dataParam.Direction);
+                webDataParams[i].IsNullable = dataParam.IsNullable;
+                webDataParams[i].Size = dataParam.Size;
+                webDataParams[i].SourceColumn = dataParam.SourceColumn;
+                webDataParams[i].Value = dataParam.Value;
+                webDataParams[i].ParameterName = dataParam.ParameterName;
 
                 i++;
             }
-            return webDataPaams;
+            return webDataParams;
         }
         #endregion
     }
