@@ -121,16 +121,16 @@ namespace CALRIRO.ORMTest
             // The delete and update scripts built below have no other key to match on.
             dt.PrimaryKey = new DataColumn[] { dt.Columns[0] };
 
-            MFCommandBuilder cmd = new MFCommandBuilder(dt);
+            MFCommandBuilder cmdBuilder = new MFCommandBuilder(dt);
 
             txtSQLText.Text += Environment.NewLine + Environment.NewLine;
-            txtSQLText.Text += cmd.GetDeleteSQL();
+            txtSQLText.Text += cmdBuilder.GetDeleteSQL();
             txtSQLText.Text += Environment.NewLine;
-            txtSQLText.Text += cmd.GetInsertSQL();
+            txtSQLText.Text += cmdBuilder.GetInsertSQL();
             txtSQLText.Text += Environment.NewLine;
-            txtSQLText.Text += cmd.GetUpdateSQL();
+            txtSQLText.Text += cmdBuilder.GetUpdateSQL();
             txtSQLText.Text += Environment.NewLine;
-            txtSQLText.Text += cmd.GetSelectSQL();
+            txtSQLText.Text += cmdBuilder.GetSelectSQL();
         }
         private void btnWCFGet_Click(object sender, EventArgs e)
         {
@@ -192,11 +192,11 @@ namespace CALRIRO.ORMTest
             objParams[1].Size = 50;
             objParams[1].Value = null;
 
-            MFDBResuleDataSetInfo info1 = client.ExecuteSQLDataSet("myTestValue", CALRIRO.ORMTest.MFWebServiceReference.CommandType.StoredProcedure, objParams, 30);
+            MFDBResuleDataSetInfo resuleInfo = client.ExecuteSQLDataSet("myTestValue", CALRIRO.ORMTest.MFWebServiceReference.CommandType.StoredProcedure, objParams, 30);
 
             // The procedure must assign @Data. If it does not, Value is null and ToString throws.
-            MessageBox.Show("Return paramter @Data:" + info1.DataParameters[1].Value.ToString());
-            dgvMain.DataSource = info1.ResultDataSet.Tables[0];
+            MessageBox.Show("Return paramter @Data:" + resuleInfo.DataParameters[1].Value.ToString());
+            dgvMain.DataSource = resuleInfo.ResultDataSet.Tables[0];
 
         }
 
@@ -221,25 +221,25 @@ namespace CALRIRO.ORMTest
             objParams[1].Size = 50;
             objParams[1].Value = null;
 
-            CALRIRO.Data.SupplyInterface.MFDBResuleDataSetInfo info1 = client.ExecuteSQLDataSet("myTestValue", System.Data.CommandType.StoredProcedure, objParams, 30);
+            CALRIRO.Data.SupplyInterface.MFDBResuleDataSetInfo resuleInfo = client.ExecuteSQLDataSet("myTestValue", System.Data.CommandType.StoredProcedure, objParams, 30);
 
-            MessageBox.Show("Return paramter @Data:" + info1.DataParameters[1].Value.ToString());
-            dgvMain.DataSource = info1.ResultDataSet.Tables[0];
+            MessageBox.Show("Return paramter @Data:" + resuleInfo.DataParameters[1].Value.ToString());
+            dgvMain.DataSource = resuleInfo.ResultDataSet.Tables[0];
         }
 
         private void btnGetWcfParamSQL_Click(object sender, EventArgs e)
         {
             WCFServiceClient client = new WCFServiceClient();
-            CALRIRO.Data.SupplyInterface.MFDBResuleInfo info1 = client.ExecuteSQL("update Test set sName='2' where Guid='059AE094-136B-4F11-9A8E-126F06DF3C8B'", System.Data.CommandType.Text, null, 30);
-            MessageBox.Show("Execute successful:" + info1.Count.ToString());
+            CALRIRO.Data.SupplyInterface.MFDBResuleInfo resuleInfo = client.ExecuteSQL("update Test set sName='2' where Guid='059AE094-136B-4F11-9A8E-126F06DF3C8B'", System.Data.CommandType.Text, null, 30);
+            MessageBox.Show("Execute successful:" + resuleInfo.Count.ToString());
         }
 
         private void btnGetWebParamSQL_Click(object sender, EventArgs e)
         {
             HostServiceSoapClient client = new HostServiceSoapClient();
             MFServiceInformatiom info = client.GetServiceInformatiom();
-            CALRIRO.ORMTest.MFWebServiceReference.MFDBResuleInfo info1 = client.ExecuteSQL("update Test set sName='2' where Guid='059AE094-136B-4F11-9A8E-126F06DF3C8B'", CALRIRO.ORMTest.MFWebServiceReference.CommandType.Text, null, 30);
-             MessageBox.Show("Execute successful:" + info1.Count.ToString());
+            CALRIRO.ORMTest.MFWebServiceReference.MFDBResuleInfo resuleInfo = client.ExecuteSQL("update Test set sName='2' where Guid='059AE094-136B-4F11-9A8E-126F06DF3C8B'", CALRIRO.ORMTest.MFWebServiceReference.CommandType.Text, null, 30);
+             MessageBox.Show("Execute successful:" + resuleInfo.Count.ToString());
         }
 
         private void tabOrm_Click(object sender, EventArgs e)
@@ -356,31 +356,31 @@ namespace CALRIRO.ORMTest
 
         private void btnOrmStore_Click(object sender, EventArgs e)
         {
-            myTestValue aa = new myTestValue();
-            aa.Value = "asdasd";
-            aa.Execute();
+            myTestValue objStored = new myTestValue();
+            objStored.Value = "asdasd";
+            objStored.Execute();
             // Data is filled by Execute and is read only after it returns.
-            MessageBox.Show("Return Data:" + aa.Data);
+            MessageBox.Show("Return Data:" + objStored.Data);
         }
 
         private void btnOrmStoreDataSet_Click(object sender, EventArgs e)
         {
-            myTestValue aa = new myTestValue();
-            aa.Value = "asdasd";
-            aa.ExecuteDataSet();
-            MessageBox.Show("Return Data:" + aa.Data);
+            myTestValue objStored = new myTestValue();
+            objStored.Value = "asdasd";
+            objStored.ExecuteDataSet();
+            MessageBox.Show("Return Data:" + objStored.Data);
             // ExecuteDataSet fills ResuleInfo as well as Data. Tables[0] expects the procedure to
             // return at least one result set.
-            dgvMain.DataSource = aa.ResuleInfo.ResultDataSet.Tables[0];
+            dgvMain.DataSource = objStored.ResuleInfo.ResultDataSet.Tables[0];
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
             MySql.Data.MySqlClient.MySqlConnection conn = new MySql.Data.MySqlClient.MySqlConnection("SERVER=localhost;DATABASE=webdataopsserver;UID=root;PASSWORD=<password>");
             MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand("Select * from CRUser", conn);
-            MySql.Data.MySqlClient.MySqlDataAdapter aa = new MySql.Data.MySqlClient.MySqlDataAdapter(cmd);
+            MySql.Data.MySqlClient.MySqlDataAdapter adapter = new MySql.Data.MySqlClient.MySqlDataAdapter(cmd);
             DataSet ds = new DataSet();
-            aa.Fill(ds);
+            adapter.Fill(ds);
             // A DataView, not a DataTable, is bound here, which the UpdateTable buttons do not
             // accept.
             dgvMain.DataSource = ds.Tables[0].DefaultView;
