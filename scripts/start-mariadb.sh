@@ -1,11 +1,11 @@
 #!/usr/bin/env bash
 # Starts Debian's MariaDB on 127.0.0.1:3306 (no systemd) unless it already runs, gives root the
 # password the ORMTest window connects with, and (re)loads the schema webdataopsserver with its seed rows.
-# Table names are case-insensitive, as 011 writes both Test and test.
+# Table names are case-insensitive, as the ORMTest window writes both Test and test.
 # Run as root after `apt-get install mariadb-server`; safe to run again.
 cd "$(dirname "$0")/.."
 password='<password>'
-schema=006_CALRIRODataMySQL/webdataopsserver.sql
+schema=CALRIRO.Data.MySQL/webdataopsserver.sql
 
 if ! mysqladmin ping --silent >/dev/null 2>&1; then
   mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld

@@ -1,4 +1,4 @@
 #!/usr/bin/env bash
-# Builds, deploys and starts the WCF service 010 on http://127.0.0.1:8702/WCFService.svc,
+# Builds, deploys and starts the WCF service on http://127.0.0.1:8702/WCFService.svc,
 # or restarts it after a new build (see webhost.sh).
-exec bash "$(dirname "$0")/webhost.sh" 010_CALRIRODataWCF/CALRIRO.Data.WCF.csproj 8702 WCFService.svc http://tempuri.org/IWCFService/GetServiceInformatiom
+exec bash "$(dirname "$0")/webhost.sh" CALRIRO.Data.WCF/CALRIRO.Data.WCF.csproj 8702 WCFService.svc http://tempuri.org/IWCFService/GetServiceInformatiom

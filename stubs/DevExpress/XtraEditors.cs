@@ -1,6 +1,6 @@
 // Stand-in for the DevExpress editors library (namespace DevExpress.XtraEditors), which is not
 // served here: each editor is a plain subclass of the nearest Windows Forms control, with only
-// the members 012 and 013 use.
+// the members the control wrappers and their test window use.
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;

@@ -1,6 +1,6 @@
 // Stands in for an ASP.NET web server (IIS; Debian's xsp4 crashes at start on Mono 6.8): serves the
 // web app folder given on the command line (.asmx and .svc pages) on the given address, e.g.
-//   mono 002_CALRIRODataWebService/bin/WebHost.exe http://127.0.0.1:8701/ 002_CALRIRODataWebService
+//   mono CALRIRO.Data.WebService/bin/WebHost.exe http://127.0.0.1:8701/ CALRIRO.Data.WebService
 // WebHost.exe must lie in the folder's bin/, where the app's domain loads it from.
 using System;
 using System.Collections.Generic;
